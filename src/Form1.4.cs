@@ -1,0 +1,784 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Net.Security;
+using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading;
+using System.Windows.Forms;
+using Aspose.Email.Clients.Imap;
+using Paravit;
+using XAPV5Kaea52XGHPpgf;
+using Aspose.Email.Clients;
+
+namespace ObriTia
+{
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Picks an image-list index from the folder's name, or from words in its description. The
+        /// first matching branch wins, so description tests only apply when no earlier name test
+        /// matched. Anything unrecognised gets 0.
+        /// </summary>
+        int GetFolderImageIndex(string folderName, string folderDescription)
+        {
+            int imageIndex = 0;
+
+            if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16896) || folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16910))
+            {
+                imageIndex = 5;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16940) || folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10664))
+            {
+                imageIndex = 12;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16952))
+            {
+                imageIndex = 3;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16996))
+            {
+                imageIndex = 8;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6336))
+            {
+                imageIndex = 2;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17016))
+            {
+                imageIndex = 10;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10688))
+            {
+                imageIndex = 6;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10514) || folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17038)
+                || folderDescription.Contains(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10488)) || folderDescription.Contains(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16444)))
+            {
+                imageIndex = 4;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10534)
+                || folderDescription.Contains(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10250)) || folderDescription.Contains(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16410)))
+            {
+                imageIndex = 3;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10394)
+                || folderDescription.Contains(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10420)) || folderDescription.Contains(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17066)))
+            {
+                imageIndex = 9;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10554)
+                || folderDescription.Contains(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17098)) || folderDescription.Contains(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17124)))
+            {
+                imageIndex = 7;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17150))
+            {
+                imageIndex = 0;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17160) || folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17178) || folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10350)
+                || folderDescription.Contains(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10350)) || folderDescription.Contains(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17194)))
+            {
+                imageIndex = 13;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17214))
+            {
+                imageIndex = 0;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17234))
+            {
+                imageIndex = 0;
+            }
+            else if (folderName == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17258))
+            {
+                imageIndex = 0;
+            }
+            else
+            {
+                imageIndex = 0;
+            }
+
+            return imageIndex;
+        }
+
+        /// <summary>
+        /// Sets every descendant to the given state. A node with no children returns false at once.
+        /// Setting Checked on each child also raises AfterCheck for that child.
+        /// </summary>
+        bool CheckAllChildNodes(TreeNode treeNode, bool nodeChecked)
+        {
+            if (treeNode.Nodes.Count == 0)
+            {
+                return false;
+            }
+
+            foreach (TreeNode node in treeNode.Nodes)
+            {
+                node.Checked = nodeChecked;
+                if (CheckAllChildNodes(node, nodeChecked))
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        private void treeViewFolders_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            // Repainting is suspended while many boxes change, and resumed after. Invoke on the UI
+            // thread runs the call synchronously.
+            ToAo2FFmyC.Invoke(new MethodInvoker(BeginTreeUpdate));
+
+            if (e.Node.Checked)
+            {
+                CheckAllChildNodes(e.Node, true);
+            }
+            else
+            {
+                CheckAllChildNodes(e.Node, false);
+            }
+
+            ToAo2FFmyC.Invoke(new MethodInvoker(EndTreeUpdate));
+        }
+
+        /// <summary>
+        /// Step 0 is the login page, so Next there connects instead of advancing. The step becomes
+        /// 1 only after a successful connection.
+        /// </summary>
+        private void Button1_Click(object sender, EventArgs e)
+        {
+            if (b3l5tFpwXY == 0)
+            {
+                buttonConnect_Click(null, null);
+            }
+            else if (tVmoaOTgfH.Text == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(5652))
+            {
+                aesomb5Haj.ClickNext();
+            }
+            else
+            {
+                Close();
+            }
+
+        }
+
+        private void buttonBack_Click(object sender, EventArgs e)
+        {
+            // On the first page there is nothing to go back to, so the Back button is disabled
+            // instead.
+            if (b3l5tFpwXY > 0)
+            {
+                aesomb5Haj.ClickBack();
+            }
+            else
+            {
+                xqxoKHWtfV.Enabled = false;
+                return;
+            }
+        }
+
+        private void checkBoxFTP_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void Control_Changed(object sender, EventArgs e)
+        {
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog folderBrowserDialog1 = new FolderBrowserDialog();
+
+            DialogResult r = folderBrowserDialog1.ShowDialog();
+            // On Cancel the previously chosen path and its label stay unchanged.
+            if (r == DialogResult.OK)
+            {
+                MEg5NObg4n = folderBrowserDialog1.SelectedPath;
+                gaUoCwb3Zo.Text = MEg5NObg4n;
+            }
+
+        }
+
+        /// <summary>
+        /// These handlers do not test Checked. They run for the button being unchecked as well as
+        /// the one being checked.
+        /// </summary>
+        private void radioButtonFormat1_CheckedChanged(object sender, EventArgs e)
+        {
+            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6172);
+        }
+
+        private void radioButtonFormat2_CheckedChanged(object sender, EventArgs e)
+        {
+            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16204);
+        }
+
+        private void radioButtonFormat3_CheckedChanged(object sender, EventArgs e)
+        {
+            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16228);
+        }
+
+        private void radioButtonFormat6_CheckedChanged(object sender, EventArgs e)
+        {
+            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16240);
+        }
+
+        private void radioButtonFormat5_CheckedChanged(object sender, EventArgs e)
+        {
+            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16250);
+        }
+
+        private void radioButtonFormat4_CheckedChanged(object sender, EventArgs e)
+        {
+            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16296);
+        }
+
+        private void buttonConnect_Click(object sender, EventArgs e)
+        {
+            // Fields are validated in order, and the first empty or invalid one gets focus. Their
+            // order matches the arguments passed to Connection.
+            if (string.IsNullOrEmpty(c05oLyCTFI.Text))
+            {
+                MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17280), XOW5yrT1mB.pd_title);
+                c05oLyCTFI.Focus();
+                return;
+            }
+
+            if (string.IsNullOrEmpty(N50oJ3329e.Text))
+            {
+                MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17344), XOW5yrT1mB.pd_title);
+                N50oJ3329e.Focus();
+                return;
+            }
+
+            if (string.IsNullOrEmpty(fmEoY04mWB.Text))
+            {
+                MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17386), XOW5yrT1mB.pd_title);
+                fmEoY04mWB.Focus();
+                return;
+            }
+
+            if (!i52NXGHPp(N50oJ3329e.Text))
+            {
+                MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17418), XOW5yrT1mB.pd_title);
+                N50oJ3329e.Focus();
+                return;
+            }
+
+            if (string.IsNullOrEmpty(id4oGM8TF1.Text))
+            {
+                MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17478), XOW5yrT1mB.pd_title);
+                id4oGM8TF1.Focus();
+                return;
+            }
+
+            if (string.IsNullOrEmpty(mgqoi94Zvd.Text))
+            {
+                MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17478), XOW5yrT1mB.pd_title);
+                id4oGM8TF1.Focus();
+                return;
+            }
+
+            Cursor = Cursors.WaitCursor;
+
+            AKEoHyDnoY.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17530);
+
+            Connection(N50oJ3329e.Text, fmEoY04mWB.Text, id4oGM8TF1.Text, c05oLyCTFI.Text, mgqoi94Zvd.Text);
+
+            Cursor = Cursors.Default;
+
+            if (connecting_thread)
+            {
+                AKEoHyDnoY.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17554);
+
+                b3l5tFpwXY = 1;
+
+                xqxoKHWtfV.Enabled = true;
+
+                // Folder loading is started on a worker only so that this handler returns first.
+                BackgroundWorker worker = new BackgroundWorker();
+                worker.DoWork += new DoWorkEventHandler(LoadFolders);
+                worker.RunWorkerAsync();
+            }
+            else
+            {
+                AKEoHyDnoY.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(5790);
+                MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17576) + errormessage + nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17704), XOW5yrT1mB.pd_title);
+            }
+
+        }
+
+        void ShowProgressDialog(ProgressForm f)
+        {
+            DialogResult res = f.ShowDialog();
+
+            // Cancel and Abort are separate outcomes. Abort assumes the progress form stored an
+            // error in its result.
+            if (res == DialogResult.Cancel)
+            {
+                MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17712));
+            };
+
+            if (res == DialogResult.Abort)
+            {
+                MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17772) + Environment.NewLine + f.Result.Error.Message);
+            };
+        }
+
+        /// <summary>
+        /// DoWork runs on a pool thread, so the method re-posts itself to the UI thread. The whole
+        /// body then runs there, because it touches the tree and the wizard.
+        /// </summary>
+        void LoadFolders(object sender, DoWorkEventArgs e)
+        {
+            if (AKEoHyDnoY.InvokeRequired)
+            {
+                AKEoHyDnoY.Invoke(new MethodInvoker(delegate ()
+                {
+                    LoadFolders(sender, e);
+                }));
+                return;
+            }
+
+            LRp5Q7Hic6 = true;
+            aesomb5Haj.ClickNext();
+
+            int imageIndex = 15;
+            userMailBoxFolder = new List<UserMailBoxFolder>();
+            // The root node uses the login name as both key and text, with image 15.
+            TreeNode rootNode = ToAo2FFmyC.Nodes.Add(N50oJ3329e.Text, N50oJ3329e.Text, imageIndex, imageIndex);
+
+            ImapFolderInfoCollection folderInfos = mOH57EumwQ.ListFolders();
+            foreach (ImapFolderInfo folderInfo in folderInfos)
+            {
+                string folderName = folderInfo.Name;
+                // The description is always the same fixed text here. So the description tests in
+                // GetFolderImageIndex give the same result for every folder.
+                imageIndex = GetFolderImageIndex(folderName, nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16800));
+                TreeNode folderNode = rootNode.Nodes.Add(folderName, folderName, imageIndex, imageIndex);
+
+                UserMailBoxFolder mailBoxFolder = new UserMailBoxFolder();
+                mailBoxFolder.folder = folderInfo;
+                mailBoxFolder.FolderName = folderInfo.Name;
+                mailBoxFolder.FolderNode = folderNode;
+                // FullPath includes the root node's text, so stored paths start with the login
+                // name.
+                mailBoxFolder.FolderPath = folderNode.FullPath;
+                userMailBoxFolder.Add(mailBoxFolder);
+
+                if (folderInfo.HasChildren)
+                {
+                    VWAkKDhA2(folderNode, folderInfo, sender);
+                }
+
+                ToAo2FFmyC.Refresh();
+            }
+
+            BTi5oQyPmk.Enabled = false;
+            KPp5WHoqO8.Text = "";
+            // Expanding before checking the root keeps every node visible. Checking the root last,
+            // after all folders are added, raises AfterCheck and checks every descendant.
+            ToAo2FFmyC.SelectedNode = rootNode;
+            ToAo2FFmyC.ExpandAll();
+            rootNode.Checked = true;
+        }
+
+        /// <summary>
+        /// Runs Login on a separate thread while keeping the UI responsive, and returns once it
+        /// succeeds or reports an error. The inputs go through fields because the thread start
+        /// takes no arguments.
+        /// </summary>
+        void Connection(string loginname, string enteredpassword, string enteredsecurity, string enteredserver, string enteredport)
+        {
+            username = loginname;
+            eaY5pBV2cJ = enteredpassword;
+            Y4V5UQMO1Q = enteredsecurity;
+            Lw35Z6M3Ek = enteredserver;
+            LXm5iXiceh = enteredport;
+
+            // Both must be reset before the worker starts. A stale error text from a failed
+            // earlier attempt would end the wait loop at once.
+            connecting_thread = false;
+            errormessage = "";
+
+            Thread workerThread = new Thread(Do_Connection);
+            workerThread.Start();
+
+            // The worker reports back through Invoke, which blocks until the UI thread runs the
+            // delegate. Pumping messages here is what lets those calls finish. The loop ends only
+            // when the connected flag turns true or an error text appears.
+            while (connecting_thread == false)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+                if (!string.IsNullOrEmpty(errormessage))
+                {
+                    return;
+                }
+            }
+        }
+
+        void Do_Connection()
+        {
+            try
+            {
+                mOH57EumwQ = null;
+
+                connecting_thread = Login(username, eaY5pBV2cJ, Lw35Z6M3Ek, Y4V5UQMO1Q, LXm5iXiceh);
+            }
+            catch
+            {
+
+            }
+        }
+
+        /// <summary>
+        /// Runs on the worker thread, so every label update is marshalled through Invoke. A
+        /// non-numeric port makes int.Parse throw, and the outer catch reports that as an ordinary
+        /// login error.
+        /// </summary>
+        bool Login(string username, string emailpassword, string server, string security, string port)
+        {
+            connecting_thread = false;
+
+            try
+            {
+                mOH57EumwQ = new ImapClient();
+                mOH57EumwQ.Host = server;
+                mOH57EumwQ.Username = username;
+                mOH57EumwQ.Password = emailpassword;
+                mOH57EumwQ.Port = int.Parse(port);
+
+                if (security == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1946))
+                {
+                    mOH57EumwQ.SecurityOptions = SecurityOptions.Auto;
+                }
+                else if (security == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1958))
+                {
+                    mOH57EumwQ.SecurityOptions = SecurityOptions.None;
+                }
+                else if (security == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1970))
+                {
+                    mOH57EumwQ.SecurityOptions = SecurityOptions.SSLAuto;
+                }
+                else if (security == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1988))
+                {
+                    mOH57EumwQ.SecurityOptions = SecurityOptions.SSLExplicit;
+                }
+                else if (security == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(2014))
+                {
+                    mOH57EumwQ.SecurityOptions = SecurityOptions.SSLImplicit;
+                }
+                else
+                {
+                    mOH57EumwQ.SecurityOptions = SecurityOptions.Auto;
+                }
+
+
+                try
+                {
+                    if (g0vofhvta3.InvokeRequired)
+                    {
+                        g0vofhvta3.Invoke(new MethodInvoker(delegate ()
+                        {
+                            KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17796);
+                        }));
+                    }
+                    else
+                    {
+                        KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17796);
+                    };
+
+                    // Listing folders is the step that proves the login works. The connected flag
+                    // is set only after it returns.
+                    vve5MCmDJD = mOH57EumwQ.ListFolders();
+
+                    if (server != nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6304) || server != nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17864))
+                    {
+                        if (vve5MCmDJD.Count > 0)
+                        {
+                            foreach (ImapFolderInfo folder in vve5MCmDJD)
+                            {
+                                // The match ignores case, but the server's own spelling is kept.
+                                // If several folders match, the last one wins.
+                                if (folder.Name.ToLower() == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17910))
+                                {
+                                    P7H5EfMpiy = folder.Name;
+                                }
+                            }
+                        }
+                    }
+
+                    if (g0vofhvta3.InvokeRequired)
+                    {
+                        g0vofhvta3.Invoke(new MethodInvoker(delegate ()
+                        {
+                            KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17924);
+                        }));
+                    }
+                    else
+                    {
+                        KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17924);
+                    }
+
+                    connecting_thread = true;
+
+                }
+                catch (Exception ex)
+                {
+                    if (g0vofhvta3.InvokeRequired)
+                    {
+                        g0vofhvta3.Invoke(new MethodInvoker(delegate ()
+                        {
+                            // The error text is written on the UI thread, which is the thread the
+                            // wait loop in Connection polls from.
+                            errormessage = ex.Message;
+                            KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
+                        }));
+                    }
+                    else
+                    {
+                        errormessage = ex.Message;
+                        KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
+                    }
+                    
+                    connecting_thread = false;
+                }
+
+            }
+            catch (Exception ex)
+            {
+                if (g0vofhvta3.InvokeRequired)
+                {
+                    g0vofhvta3.Invoke(new MethodInvoker(delegate ()
+                    {
+                        errormessage = ex.Message;
+                        KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
+                    }));
+                }
+                else
+                {
+                    errormessage = ex.Message;
+                    KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
+                }
+
+                connecting_thread = false;
+            }
+
+            return connecting_thread;
+        }
+
+        private void buttonStop_Click(object sender, EventArgs e)
+        {
+            // This only sets a flag. The stop takes effect wherever that flag is read.
+            r4iDrkyiDg = true;
+        }
+
+        private void objectListViewExport_SelectionChanged(object sender, EventArgs e)
+        {
+            OLVListItem selectedItem = EYB5rQf2TL.SelectedItem;
+            if (selectedItem != null)
+            {
+                selectedItem.Checked = true;
+                ArrayList otherObjects = ObjectListView.EnumerableToArray(EYB5rQf2TL.Objects, true);
+                otherObjects.Remove(selectedItem.RowObject);
+                EYB5rQf2TL.UncheckObjects(otherObjects);
+            }
+
+            object selectedObject = EYB5rQf2TL.SelectedObject;
+            if (selectedObject != null)
+            {
+                ExportDataOption exportDataOption = (ExportDataOption)selectedObject;
+                // The format is stored in lower case and shown upper case in the summary.
+                xJ95T0S3Dg = exportDataOption.ExportOption.ToLower();
+            }
+        }
+
+        /// <summary>
+        /// Keeps exactly one row checked, like a radio group. Unchecking raises this event with
+        /// Checked false, and that case is ignored, so the handler does not recurse.
+        /// </summary>
+        private void objectListViewExport_ItemChecked(object sender, ItemCheckedEventArgs e)
+        {
+            OLVListItem checkedItem = e.Item as OLVListItem;
+            if (checkedItem != null && e.Item.Checked)
+            {
+                // Changing the selection raises SelectionChanged, which records the chosen format.
+                EYB5rQf2TL.SelectedItem = checkedItem;
+                ArrayList otherObjects = ObjectListView.EnumerableToArray(EYB5rQf2TL.Objects, true);
+                otherObjects.Remove(checkedItem.RowObject);
+                EYB5rQf2TL.UncheckObjects(otherObjects);
+            }
+        }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Application.Exit();
+        }
+
+        private void activateToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ActivationForm activationForm = new ActivationForm();
+            activationForm.StartPosition = FormStartPosition.CenterParent;
+            activationForm.pd = XOW5yrT1mB;
+            activationForm.lc = lc;
+            activationForm.FormClosed += epUoD29MMQ;
+            activationForm.ShowDialog();
+        }
+
+        private void buyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Both links are opened only when the product data exists and the link is not empty.
+            if (XOW5yrT1mB != null && !string.IsNullOrEmpty(XOW5yrT1mB.pd_buyurl))
+            {
+                Process.Start(XOW5yrT1mB.pd_buyurl);
+            }
+        }
+
+        private void helpToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (XOW5yrT1mB != null && !string.IsNullOrEmpty(XOW5yrT1mB.pd_helpurl))
+            {
+                Process.Start(XOW5yrT1mB.pd_helpurl);
+            }
+        }
+
+        private void comboBoxProvider_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string provider = oC459EYltc.Text;
+
+            // Each known provider fills in its server name. Only the first one shows the extra
+            // control. An unknown provider clears the server field, so the empty-server check
+            // blocks connecting.
+            if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1512))
+            {
+                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6304);
+                MfDo1IUCvk.Visible = true;
+            }
+            else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1526))
+            {
+                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17864);
+                MfDo1IUCvk.Visible = false;
+            }
+            else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1544))
+            {
+                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17864);
+                MfDo1IUCvk.Visible = false;
+            }
+            else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1570))
+            {
+                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18056);
+                MfDo1IUCvk.Visible = false;
+            }
+            else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1594))
+            {
+                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18098);
+                MfDo1IUCvk.Visible = false;
+            }
+            else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1618))
+            {
+                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18130);
+                MfDo1IUCvk.Visible = false;
+            }
+            else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1638))
+            {
+                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18158);
+                MfDo1IUCvk.Visible = false;
+            }
+            else
+            {
+                c05oLyCTFI.Text = "";
+                MfDo1IUCvk.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// The two strings set here are the only values the mode field takes. ShowEvaluationDialog
+        /// compares against the second one, so the two must stay identical.
+        /// </summary>
+        void CheckActivation()
+        {
+            if (software_activation())
+            {
+                try
+                {
+                    K7C5kMNcI6 = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(7056);
+                    Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(7068) + XOW5yrT1mB.pd_version;
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+            }
+            else
+            {
+                try
+                {
+                    K7C5kMNcI6 = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6194);
+                    Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(7154) + XOW5yrT1mB.pd_version;
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+            }
+        }
+
+        void ShowEvaluationDialog()
+        {
+            if (K7C5kMNcI6 == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6194))
+            {
+                EvaluationsDlg evaluationsDlg = new EvaluationsDlg();
+                evaluationsDlg.Owner = this;
+                evaluationsDlg.pd = XOW5yrT1mB;
+                evaluationsDlg.StartPosition = FormStartPosition.CenterParent;
+                evaluationsDlg.FormClosed += delegate { };
+                evaluationsDlg.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Both navigation buttons are disabled while the summary is shown. FinishBackup re-enables
+        /// only the first one.
+        /// </summary>
+        void PrepareSummary()
+        {
+            tVmoaOTgfH.Enabled = false;
+            xqxoKHWtfV.Enabled = false;
+            CUgoQo9gEJ.Text = MEg5NObg4n;
+            dtEobsbc4V.Text = xJ95T0S3Dg.ToUpper();
+        }
+
+        void FinishBackup()
+        {
+            // Opens the output folder in the shell before the wizard moves on to its last page.
+            Process.Start(MEg5NObg4n);
+            aesomb5Haj.ClickNext();
+            tVmoaOTgfH.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16582);
+            LWjocjAEPP.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16598);
+            tVmoaOTgfH.Enabled = true;
+            xqxoKHWtfV.Enabled = false;
+        }
+
+        /// <summary>
+        /// Accepts a certificate only when there are no policy errors at all.
+        /// </summary>
+        static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return sslPolicyErrors == SslPolicyErrors.None;
+        }
+
+        void BeginTreeUpdate()
+        {
+            ToAo2FFmyC.BeginUpdate();
+        }
+
+        void EndTreeUpdate()
+        {
+            ToAo2FFmyC.EndUpdate();
+        }
+    }
+}

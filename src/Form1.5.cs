@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Aspose.Email.Clients.Imap;
+
+namespace ObriTia
+{
+    public partial class Form1 : Form
+    {
+        private void ResetStatus()
+        {
+            KPp5WHoqO8.Text = "";
+        }
+
+        private void ClearStatus()
+        {
+            KPp5WHoqO8.Text = "";
+        }
+
+        private static void Form_FormClosed(object sender, FormClosedEventArgs e)
+        {
+        }
+
+        private delegate void SetControlTextCallback(Control target, string value);
+
+        /// <summary>
+        /// Holds one folder name and its form so a closure-free delegate can update the folder
+        /// label and status text.
+        /// </summary>
+        private sealed class FolderSearchState
+        {
+            public FolderSearchState()
+            {
+            }
+
+            public string folderName;
+            public Form1 form;
+
+            public void ShowSearchingFolder()
+            {
+                form.hmpoXbT8Sw.Text = folderName;
+                form.LWjocjAEPP.Text = "Searching in Folder => " + folderName;
+            }
+        }
+
+        private sealed class MailCopyCounter
+        {
+            public MailCopyCounter()
+            {
+            }
+
+            public FolderSearchState searchState;
+            public int totalCount;
+            public int currentIndex;
+
+            public void SetProgressMaximum()
+            {
+                // One more than the message count, so the bar never reaches its maximum while the
+                // last message is copied.
+                searchState.form.TccojSwx7v.Maximum = totalCount + 1;
+            }
+        }
+
+        private sealed class MailCopyProgress
+        {
+            public MailCopyProgress()
+            {
+            }
+
+            public MailCopyCounter counter;
+            public FolderSearchState searchState;
+            public string folderName;
+
+            public void ShowCopyProgress()
+            {
+                // Setting Value outside Minimum..Maximum throws; the empty catch drops that update
+                // and leaves the copy running.
+                try
+                {
+                    searchState.form.LWjocjAEPP.Text = "Copying mail " + counter.currentIndex.ToString() + " of " + counter.totalCount.ToString() + " in Folder " + folderName + "....";
+                    searchState.form.TccojSwx7v.Value = counter.currentIndex;
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        private sealed class ImapFolderLoader
+        {
+            public ImapFolderLoader()
+            {
+            }
+
+            public Form1 form;
+            public object state;
+
+            public void LoadImapFolders()
+            {
+                // Set before ClickNext so the page-change logic can see that folders are being
+                // loaded.
+                form.LRp5Q7Hic6 = true;
+                form.aesomb5Haj.ClickNext();
+                // 15 is the image index for the root node only; each folder node gets its own
+                // index from trq2waiVf.
+                int imgid = 15;
+                form.userMailBoxFolder = new List<UserMailBoxFolder>();
+                TreeNode rootnode = form.ToAo2FFmyC.Nodes.Add(form.N50oJ3329e.Text, form.N50oJ3329e.Text, imgid, imgid);
+                ImapFolderInfoCollection imapfoldersx = form.mOH57EumwQ.ListFolders();
+                foreach (ImapFolderInfo item in imapfoldersx)
+                {
+                    string itemf = item.Name;
+                    imgid = form.trq2waiVf(itemf, "");
+                    TreeNode itemnode = rootnode.Nodes.Add(itemf, itemf, imgid, imgid);
+                    UserMailBoxFolder userFolder = new UserMailBoxFolder();
+                    userFolder.folder = item;
+                    userFolder.FolderPath = "";
+                    userFolder.FolderName = item.Name;
+                    userFolder.FolderNode = itemnode;
+                    // FullPath only exists once the node is in the tree, so the blank path set
+                    // above is replaced here with the real path under the root node.
+                    userFolder.FolderPath = itemnode.FullPath;
+                    form.userMailBoxFolder.Add(userFolder);
+                    if (item.HasChildren)
+                    {
+                        // Child folders are added under this node before it is checked, so
+                        // checking it applies to the whole subtree.
+                        form.VWAkKDhA2(itemnode, item, state);
+                    }
+                    itemnode.Checked = true;
+                    // The tree is expanded and repainted on every folder so the list grows visibly
+                    // while ListFolders results are walked.
+                    form.ToAo2FFmyC.ExpandAll();
+                    form.ToAo2FFmyC.Refresh();
+                }
+                form.ToAo2FFmyC.SelectedNode = rootnode;
+                form.ToAo2FFmyC.ExpandAll();
+                rootnode.Checked = true;
+                form.BTi5oQyPmk.Enabled = false;
+                form.KPp5WHoqO8.Text = "";
+            }
+        }
+
+        private sealed class ErrorReporter
+        {
+            public ErrorReporter()
+            {
+            }
+
+            public System.Exception error;
+            public Form1 form;
+
+            public void ShowError()
+            {
+                // The message is kept in errormessage as well as shown, so later code can read the
+                // last failure.
+                form.errormessage = error.Message;
+                form.KPp5WHoqO8.Text = "Error: " + error.Message;
+            }
+        }
+
+        private sealed class ExceptionReporter
+        {
+            public ExceptionReporter()
+            {
+            }
+
+            public System.Exception exception;
+            public Form1 form;
+
+            public void ReportException()
+            {
+                form.errormessage = exception.Message;
+                form.KPp5WHoqO8.Text = "Error: " + exception.Message;
+            }
+        }
+    }
+}
