@@ -412,7 +412,7 @@ namespace ObriTia
             {
                 this.Invoke((MethodInvoker)delegate
                 {
-                    System.Diagnostics.Process.Start(MEg5NObg4n);
+                    Shell.Open(MEg5NObg4n);
                     aesomb5Haj.ClickNext();
                     tVmoaOTgfH.Text = "Start";
                     LWjocjAEPP.Text = "Completed.";
@@ -422,7 +422,7 @@ namespace ObriTia
             }
             else
             {
-                System.Diagnostics.Process.Start(MEg5NObg4n);
+                Shell.Open(MEg5NObg4n);
                 aesomb5Haj.ClickNext();
                 tVmoaOTgfH.Text = "Start";
                 LWjocjAEPP.Text = "Completed.";
@@ -458,7 +458,7 @@ namespace ObriTia
         {
             if (Eb1DI2Gqs6 == null)
             {
-                Eb1DI2Gqs6 = new RemoteCertificateValidationCallback(E16OGBTxk);
+                Eb1DI2Gqs6 = new RemoteCertificateValidationCallback(ValidateServerCertificate);
             }
             ServicePointManager.ServerCertificateValidationCallback = Eb1DI2Gqs6;
         }
@@ -484,7 +484,7 @@ namespace ObriTia
                             int num = array.Count() - 1;
                             text = array[num];
                         }
-                        int num2 = trq2waiVf(text, "folder");
+                        int num2 = GetFolderImageIndex(text, "folder");
                         TreeNode treeNode = parentNode.Nodes.Add(text, text, num2, num2);
                         userMailBoxFolder.FolderNode = treeNode;
                         userMailBoxFolder.FolderName = text;

@@ -261,7 +261,7 @@ namespace ObriTia
                 return;
             }
 
-            if (!i52NXGHPp(N50oJ3329e.Text))
+            if (!IsValidEmail(N50oJ3329e.Text))
             {
                 MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17418), XOW5yrT1mB.pd_title);
                 N50oJ3329e.Focus();
@@ -278,7 +278,7 @@ namespace ObriTia
             if (string.IsNullOrEmpty(mgqoi94Zvd.Text))
             {
                 MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17478), XOW5yrT1mB.pd_title);
-                id4oGM8TF1.Focus();
+                mgqoi94Zvd.Focus();
                 return;
             }
 
@@ -371,7 +371,7 @@ namespace ObriTia
 
                 if (folderInfo.HasChildren)
                 {
-                    VWAkKDhA2(folderNode, folderInfo, sender);
+                    AddSubFolders(folderNode, folderInfo, sender);
                 }
 
                 ToAo2FFmyC.Refresh();
@@ -625,8 +625,13 @@ namespace ObriTia
             activationForm.StartPosition = FormStartPosition.CenterParent;
             activationForm.pd = XOW5yrT1mB;
             activationForm.lc = lc;
-            activationForm.FormClosed += epUoD29MMQ;
+            activationForm.FormClosed += ActivationForm_FormClosed;
             activationForm.ShowDialog();
+        }
+
+        private void ActivationForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            CheckActivation();
         }
 
         private void buyToolStripMenuItem_Click(object sender, EventArgs e)
@@ -761,14 +766,6 @@ namespace ObriTia
             LWjocjAEPP.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16598);
             tVmoaOTgfH.Enabled = true;
             xqxoKHWtfV.Enabled = false;
-        }
-
-        /// <summary>
-        /// Accepts a certificate only when there are no policy errors at all.
-        /// </summary>
-        static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
-        {
-            return sslPolicyErrors == SslPolicyErrors.None;
         }
 
         void BeginTreeUpdate()

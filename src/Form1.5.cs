@@ -102,7 +102,7 @@ namespace ObriTia
                 form.LRp5Q7Hic6 = true;
                 form.aesomb5Haj.ClickNext();
                 // 15 is the image index for the root node only; each folder node gets its own
-                // index from trq2waiVf.
+                // index from GetFolderImageIndex.
                 int imgid = 15;
                 form.userMailBoxFolder = new List<UserMailBoxFolder>();
                 TreeNode rootnode = form.ToAo2FFmyC.Nodes.Add(form.N50oJ3329e.Text, form.N50oJ3329e.Text, imgid, imgid);
@@ -110,7 +110,7 @@ namespace ObriTia
                 foreach (ImapFolderInfo item in imapfoldersx)
                 {
                     string itemf = item.Name;
-                    imgid = form.trq2waiVf(itemf, "");
+                    imgid = form.GetFolderImageIndex(itemf, "");
                     TreeNode itemnode = rootnode.Nodes.Add(itemf, itemf, imgid, imgid);
                     UserMailBoxFolder userFolder = new UserMailBoxFolder();
                     userFolder.folder = item;
@@ -125,7 +125,7 @@ namespace ObriTia
                     {
                         // Child folders are added under this node before it is checked, so
                         // checking it applies to the whole subtree.
-                        form.VWAkKDhA2(itemnode, item, state);
+                        form.AddSubFolders(itemnode, item, state);
                     }
                     itemnode.Checked = true;
                     // The tree is expanded and repainted on every folder so the list grows visibly

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Aspose.Email.Mapi;
-using Aspose.Email.Tools.Converters;
 using Microsoft.Win32;
 using Aspose.Email;
 using System.Net;
@@ -17,7 +16,6 @@ using System.Threading;
 using System.Management;
 using System.IO;
 using System.Net.NetworkInformation;
-using Aspose.Email.Clients.Exchange.WebService.Schema;
 using System.Xml.Linq;
 using System.IO.Compression;
 using System.Security.Cryptography;
@@ -79,7 +77,7 @@ namespace ObriTia
             jNFDl6E0LR = "";
             PqyDnyZNNS = "";
             amPDm491DK = new List<ExportDataOption>();
-            YxLPcxoMp();
+            InitializeComponent();
 
             
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
@@ -204,7 +202,7 @@ namespace ObriTia
 
 
 
-            fmF9G2E8h();
+            ShowEvaluationDialog();
 
             int comboboxid = 0;
             comboboxid = id4oGM8TF1.FindString(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1946));
@@ -251,8 +249,7 @@ namespace ObriTia
             {
                 this.Invoke((MethodInvoker)delegate ()
                 {
-
-                    return;
+                    ActivationWorker_DoWork(sender, e);
                 });
 
                 return;
@@ -590,7 +587,7 @@ namespace ObriTia
             ABABox.StartPosition = FormStartPosition.CenterParent;
             ABABox.pd = XOW5yrT1mB;
             ABABox.lc = lc;
-            ABABox.FormClosed += new FormClosedEventHandler(ARw1YJQv2);
+            ABABox.FormClosed += new FormClosedEventHandler(Form_FormClosed);
 
             ABABox.ShowDialog();
         }
@@ -680,7 +677,7 @@ namespace ObriTia
                 {
                     this.xqxoKHWtfV.Enabled = false;
                     BackgroundWorker worker = new BackgroundWorker();
-                    worker.DoWork += new DoWorkEventHandler(bSA3PV5Ke);
+                    worker.DoWork += new DoWorkEventHandler(BackupWorker_DoWork);
                     worker.WorkerReportsProgress = true;
                     worker.RunWorkerAsync();
                 }
