@@ -639,7 +639,7 @@ namespace ObriTia
             // Both links are opened only when the product data exists and the link is not empty.
             if (XOW5yrT1mB != null && !string.IsNullOrEmpty(XOW5yrT1mB.pd_buyurl))
             {
-                Process.Start(XOW5yrT1mB.pd_buyurl);
+                Shell.Open(XOW5yrT1mB.pd_buyurl);
             }
         }
 
@@ -647,7 +647,7 @@ namespace ObriTia
         {
             if (XOW5yrT1mB != null && !string.IsNullOrEmpty(XOW5yrT1mB.pd_helpurl))
             {
-                Process.Start(XOW5yrT1mB.pd_helpurl);
+                Shell.Open(XOW5yrT1mB.pd_helpurl);
             }
         }
 

@@ -63,7 +63,11 @@ namespace ObriTia.Tests
                 timer.Tick += delegate { AnswerDialogs(); };
                 timer.Start();
                 ready.Set();
-                Application.Run();
+                // File > Exit ends the message loop: the next test gets a new one.
+                while (true)
+                {
+                    Application.Run();
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
@@ -116,11 +120,11 @@ namespace ObriTia.Tests
         }
 
         /// <summary>Starts the program's form as Program does, with the dialogs answered afresh.</summary>
-        public Form1 Start()
+        public Form1 Start(Func<Form, bool> onDialog = null)
         {
             Dialogs.Clear();
             Answer = DialogResult.OK;
-            OnDialog = form => false;
+            OnDialog = onDialog ?? (form => false);
             ServicePointManager.ServerCertificateValidationCallback = null;
             return Ui(() =>
             {
@@ -187,8 +191,8 @@ namespace ObriTia.Tests
                     ((Button)Field(owner, "cancelButton")).PerformClick();
                     return;
                 }
-                object tree = Field(owner, "folderBrowserTreeView");
-                tree.GetType().GetProperty("SelectedPath").SetValue(tree, FolderToPick);
+                TreeView tree = (TreeView)Field(owner, "folderBrowserTreeView");
+                tree.SelectedNode = FindFolder(tree.Nodes[0].Nodes, FolderToPick);
                 ((Button)Field(owner, "okButton")).PerformClick();
             }
             else
@@ -196,6 +200,29 @@ namespace ObriTia.Tests
                 Dialogs.Add(form.GetType().Name);
                 Click(form, form is Paravit.EvaluationsDlg ? "buttonContinue" : "buttonOK");
             }
+        }
+
+        // Opens the browser's nodes down to the folder, as a user would, through "My Computer".
+        static TreeNode FindFolder(TreeNodeCollection nodes, string path)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                string real = (string)Field(node, "realPath");
+                if (real == path)
+                {
+                    return node;
+                }
+                if (real.StartsWith("MyComputer") || path.StartsWith(real.TrimEnd('/') + "/"))
+                {
+                    node.Expand();
+                    TreeNode found = FindFolder(node.Nodes, path);
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+            }
+            return null;
         }
 
         public static object Field(object target, string name)

@@ -43,5 +43,91 @@ namespace ObriTia.Tests
             Assert.Empty(desktop.Dialogs.Skip(1));
             desktop.Close(form);
         }
+    
+        [Fact]
+        public void MissingOrInvalidFieldsShowTheMessageFocusTheFieldAndDoNotConnect()
+        {
+            Form1 form = desktop.Start();
+            desktop.Ui(() =>
+            {
+                TextBox server = Control<TextBox>(form, "c05oLyCTFI"), email = Control<TextBox>(form, "N50oJ3329e");
+                TextBox password = Control<TextBox>(form, "fmEoY04mWB"), port = Control<TextBox>(form, "mgqoi94Zvd");
+                void Expect(string button, string message, Control field)
+                {
+                    Click(form, button);
+                    Assert.Equal(message, desktop.Dialogs.Last());
+                    Assert.Same(field, form.ActiveControl);
+                }
+                server.Text = "";
+                Expect("BTi5oQyPmk", "#17280", server);
+                server.Text = "127.0.0.1";
+                Expect("tVmoaOTgfH", "#17344", email);
+                email.Text = "tester";
+                Expect("BTi5oQyPmk", "#17386", password);
+                password.Text = "secret";
+                Expect("tVmoaOTgfH", "#17418", email);
+                email.Text = "tester@example.com";
+                Expect("BTi5oQyPmk", "#17478", port);
+                Assert.Equal("", Control<Label>(form, "AKEoHyDnoY").Text);
+                Assert.Equal("#1276", Page(form));
+            });
+            desktop.Close(form);
+        }
+
+        [Fact]
+        public void WrongPasswordShowsTheServerErrorAndStaysOnSignIn()
+        {
+            Form1 form = desktop.Start();
+            desktop.SignIn(form, password: "wrong");
+            string message = desktop.Dialogs.Last();
+            Assert.StartsWith("#17576", message);
+            Assert.EndsWith("#17704", message);
+            Assert.True(message.Length > "#17576#17704".Length, message);
+            Assert.Equal("#5790", desktop.Ui(() => Control<Label>(form, "AKEoHyDnoY").Text));
+            Assert.Equal("#1276", desktop.Ui(() => Page(form)));
+            desktop.Close(form);
+        }
+
+        [Theory]
+        [InlineData(DialogResult.Yes, "#4860")]
+        [InlineData(DialogResult.No, "#1276")]
+        public void SelfSignedCertificateIsAskedAbout(DialogResult answer, string page)
+        {
+            Form1 form = desktop.Start();
+            desktop.Answer = answer;
+            desktop.SignIn(form, port: "1993", security: 4);
+            Assert.Equal("#6350", desktop.Dialogs[1]);
+            if (answer == DialogResult.Yes)
+            {
+                desktop.WaitFor(() => Control<TreeView>(form, "ToAo2FFmyC").Nodes.Count == 1);
+            }
+            else
+            {
+                Assert.StartsWith("#17576", desktop.Dialogs.Last());
+            }
+            Assert.Equal(page, desktop.Ui(() => Page(form)));
+            desktop.Close(form);
+        }
+
+        [Fact]
+        public void UncheckingAFolderUnchecksItsSubtreeAndNoFolderBlocksNext()
+        {
+            Form1 form = desktop.Start();
+            desktop.SignIn(form);
+            desktop.WaitFor(() => Control<TreeView>(form, "ToAo2FFmyC").Nodes.Count == 1);
+            desktop.Ui(() =>
+            {
+                TreeNode root = Control<TreeView>(form, "ToAo2FFmyC").Nodes[0];
+                root.Nodes["Archive"].Checked = false;
+                Assert.False(root.Nodes["Archive"].Nodes[0].Checked);
+                Assert.True(root.Nodes["INBOX"].Checked);
+                root.Checked = false;
+                Assert.Equal(0, form.GetCheckedNodesCount(root.TreeView.Nodes));
+                Click(form, "tVmoaOTgfH");
+                Assert.Equal("#10062", desktop.Dialogs.Last());
+                Assert.Equal("#4860", Page(form));
+            });
+            desktop.Close(form);
+        }
     }
 }

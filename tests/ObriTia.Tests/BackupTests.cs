@@ -1,0 +1,138 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Paravit;
+using Xunit;
+using static ObriTia.Tests.Desktop;
+
+namespace ObriTia.Tests
+{
+    [Collection("desktop")]
+    public class BackupTests
+    {
+        readonly Desktop desktop;
+
+        public BackupTests(Desktop desktop)
+        {
+            this.desktop = desktop;
+        }
+
+        Form1 StartOnFormatPage()
+        {
+            Form1 form = desktop.Start();
+            desktop.SignIn(form);
+            desktop.WaitFor(() => Page(form) == "#4860" && Control<TreeView>(form, "ToAo2FFmyC").Nodes.Count == 1);
+            desktop.Ui(() => Click(form, "tVmoaOTgfH"));
+            Assert.Equal("#4490", desktop.Ui(() => Page(form)));
+            return form;
+        }
+
+        static string[] Checked(ObjectListView list)
+        {
+            return list.Items.Cast<OLVListItem>().Where(i => i.Checked).Select(i => ((ExportDataOption)i.RowObject).ExportOption).ToArray();
+        }
+
+        [Fact]
+        public void FormatPageKeepsExactlyTheChosenFormatChecked()
+        {
+            Form1 form = StartOnFormatPage();
+            desktop.Ui(() =>
+            {
+                ObjectListView list = Control<ObjectListView>(form, "EYB5rQf2TL");
+                Assert.Equal(8, list.Items.Count);
+                Assert.Equal(new[] { "#6570" }, Checked(list));
+                Assert.Equal(0, list.SelectedIndex);
+
+                list.Items[3].Checked = true;
+                Assert.Equal(new[] { "#6768" }, Checked(list));
+                Assert.Equal(3, list.SelectedIndex);
+                Assert.Equal("#6768", Field(form, "xJ95T0S3Dg"));
+
+                list.SelectedIndex = 5;
+                Assert.Equal(new[] { "#6892" }, Checked(list));
+                Assert.Equal("#6892", Field(form, "xJ95T0S3Dg"));
+            });
+            desktop.Close(form);
+        }
+
+        [Fact]
+        public void BackOnFormatAndDestinationPagesMovesOnePageBack()
+        {
+            Form1 form = StartOnFormatPage();
+            desktop.Ui(() =>
+            {
+                Click(form, "tVmoaOTgfH");
+                Assert.Equal("#4124", Page(form));
+                Click(form, "xqxoKHWtfV");
+                Assert.Equal("#4490", Page(form));
+                Click(form, "xqxoKHWtfV");
+                Assert.Equal("#4860", Page(form));
+            });
+            desktop.Close(form);
+        }
+
+        // Runs the backup into a new folder; stopAtFirstMessage presses Stop when the first copy is shown.
+        List<string> RunBackup(Form1 form, string folder, bool stopAtFirstMessage)
+        {
+            List<string> statuses = new List<string>();
+            desktop.Ui(() =>
+            {
+                Label status = Control<Label>(form, "LWjocjAEPP");
+                status.TextChanged += delegate
+                {
+                    statuses.Add(status.Text.TrimEnd() + " | " + Control<Label>(form, "hmpoXbT8Sw").Text + " | " + Control<ProgressBar>(form, "TccojSwx7v").Maximum);
+                    if (stopAtFirstMessage && status.Text.StartsWith("Copying"))
+                    {
+                        Click(form, "buttonStop");
+                    }
+                };
+                Click(form, "tVmoaOTgfH");
+                desktop.FolderToPick = folder;
+                Click(form, "button2");
+                Assert.Equal(folder, Control<TextBox>(form, "gaUoCwb3Zo").Text);
+                Click(form, "tVmoaOTgfH");
+            });
+            desktop.WaitFor(() => Page(form) == "pageFinished");
+            Assert.Equal(folder, desktop.Ui(() => Control<Label>(form, "CUgoQo9gEJ").Text));
+            Assert.Equal("#6570", desktop.Ui(() => Control<Label>(form, "dtEobsbc4V").Text));
+            Assert.Equal("Completed.", desktop.Ui(() => Control<Label>(form, "LWjocjAEPP").Text));
+            Assert.Contains(folder, desktop.Opened);
+            return statuses;
+        }
+
+        [Fact]
+        public void DestinationIsRequiredThenBackupCopiesEveryMessageOfEveryCheckedFolder()
+        {
+            Form1 form = StartOnFormatPage();
+            desktop.Ui(() => Click(form, "tVmoaOTgfH"));
+            desktop.Ui(() => Click(form, "tVmoaOTgfH"));
+            Assert.Equal("#10116", desktop.Dialogs.Last());
+            Assert.Equal("#4124", desktop.Ui(() => Page(form)));
+
+            string folder = Path.Combine(desktop.Dir, "backup");
+            Directory.CreateDirectory(folder);
+            desktop.Ui(() => Click(form, "xqxoKHWtfV"));
+            List<string> statuses = RunBackup(form, folder, false);
+
+            string[] copies = statuses.Where(s => s.StartsWith("Copying")).ToArray();
+            Assert.Equal(8, copies.Length);
+            Assert.Contains("Copying MailFrom [0/1] : Report from 2024 | \\Archive\\2024 | 2", copies);
+            Assert.Contains("Copying MailFrom [0/1] : Sent reply | \\Sent | 2", copies);
+            Assert.Equal(Enumerable.Range(1, 5).Select(n => "Copying MailFrom [" + (n - 1) + "/5] : Inbox note " + n + " | \\INBOX | 6"),
+                copies.Where(s => s.Contains("INBOX")));
+            desktop.Close(form);
+        }
+
+        [Fact]
+        public void StopEndsTheRunAfterTheCurrentMessage()
+        {
+            Form1 form = StartOnFormatPage();
+            string folder = Path.Combine(desktop.Dir, "stopped");
+            Directory.CreateDirectory(folder);
+            List<string> statuses = RunBackup(form, folder, true);
+            Assert.Single(statuses, s => s.StartsWith("Copying"));
+            desktop.Close(form);
+        }
+    }
+}
