@@ -97,7 +97,7 @@ namespace ObriTia.Tests
             Assert.Equal(folder, desktop.Ui(() => Control<Label>(form, "CUgoQo9gEJ").Text));
             Assert.Equal("#6570", desktop.Ui(() => Control<Label>(form, "dtEobsbc4V").Text));
             Assert.Equal("Completed.", desktop.Ui(() => Control<Label>(form, "LWjocjAEPP").Text));
-            Assert.Contains(folder, desktop.Opened);
+            desktop.WaitFor(() => desktop.Opened.Contains(folder + "\n"));
             return statuses;
         }
 

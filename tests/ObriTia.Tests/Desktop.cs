@@ -78,6 +78,7 @@ namespace ObriTia.Tests
         public void Dispose()
         {
             Run("doveadm", "-c " + Path.Combine(imapDir, "dovecot.conf") + " stop");
+            Directory.Delete(Dir, true);
         }
 
         static void Run(string file, string arguments)
