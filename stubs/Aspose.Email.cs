@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Security;
+using System.Text;
 using System.Text.RegularExpressions;
 using Aspose.Email.Mapi;
 using MailKit;
@@ -104,30 +105,29 @@ namespace Aspose.Email
         // EML and MHTML are the MIME text itself; EMLX puts its length on a line before it.
         public void Save(string path, SaveOptions options)
         {
+            MemoryStream eml = new MemoryStream();
+            mime.WriteTo(eml);
+            eml.Position = 0;
             using (FileStream file = File.Create(path))
-            using (MemoryStream eml = new MemoryStream())
             {
-                mime.WriteTo(eml);
-                eml.Position = 0;
-                StreamWriter writer = new StreamWriter(file);
                 switch (options.SaveType)
                 {
                     case MailMessageSaveType.MsgFormat:
                         MsgKit.Converter.ConvertEmlToMsg(eml, file);
                         break;
                     case MailMessageSaveType.HtmlFormat:
-                        writer.Write(mime.HtmlBody ?? "<pre>" + WebUtility.HtmlEncode(mime.TextBody) + "</pre>");
+                        byte[] html = Encoding.UTF8.GetBytes(mime.HtmlBody ?? "<pre>" + WebUtility.HtmlEncode(mime.TextBody) + "</pre>");
+                        file.Write(html, 0, html.Length);
                         break;
                     case MailMessageSaveType.EmlxFormat:
-                        writer.Write(eml.Length + "\n");
-                        writer.Flush();
+                        byte[] length = Encoding.ASCII.GetBytes(eml.Length + "\n");
+                        file.Write(length, 0, length.Length);
                         eml.CopyTo(file);
                         break;
                     default:
                         eml.CopyTo(file);
                         break;
                 }
-                writer.Flush();
             }
         }
 
