@@ -19,13 +19,12 @@ namespace System.Management
         }
     }
 
+    // Never made here, since no query finds an object.
     public class ManagementObject
     {
-        readonly Dictionary<string, object> properties = new Dictionary<string, object>();
-
         public object this[string name]
         {
-            get { return properties[name]; }
+            get { throw new KeyNotFoundException(name); }
         }
     }
 }

@@ -239,11 +239,6 @@ namespace ObriTia.Tests
             return null;
         }
 
-        public static void SetField(object target, string name, object value)
-        {
-            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
-        }
-
         public static T Control<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();
