@@ -215,6 +215,10 @@ namespace ObriTia
                     if (treeNode.Nodes.Count > 0)
                     {
                         result = this.GetNodeFromPath(treeNode, path);
+                        if (result)
+                        {
+                            break;
+                        }
                     }
                 }
             }

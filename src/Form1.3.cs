@@ -274,8 +274,9 @@ namespace ObriTia
                 {
                     imapMessageInfoCollection = mOH57EumwQ.ListMessages(item.folder.Name);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Invoke(new MethodInvoker(new ErrorReporter { error = ex, form = this }.ShowError));
                 }
                 if (imapMessageInfoCollection != null)
                 {
@@ -294,8 +295,17 @@ namespace ObriTia
 
                     foreach (var message in imapMessageInfoCollection)
                     {
-                        var sourceMessageImapx = mOH57EumwQ.FetchMessage(message.UniqueId);
-                        var destMessageToMapi = MapiMessage.FromMailMessage(sourceMessageImapx);
+                        Aspose.Email.MailMessage sourceMessageImapx = null;
+                        MapiMessage destMessageToMapi = null;
+                        try
+                        {
+                            sourceMessageImapx = mOH57EumwQ.FetchMessage(message.UniqueId);
+                            destMessageToMapi = MapiMessage.FromMailMessage(sourceMessageImapx);
+                        }
+                        catch (Exception ex)
+                        {
+                            Invoke(new MethodInvoker(new ErrorReporter { error = ex, form = this }.ShowError));
+                        }
                         if (r4iDrkyiDg)
                         {
                             break;
@@ -306,7 +316,7 @@ namespace ObriTia
                         }
                         var messageStatus = "";
 
-                        if (destMessageToMapi.MessageClass != "IPM.Appointment" && destMessageToMapi.MessageClass != "IPM.Contact")
+                        if (destMessageToMapi != null && destMessageToMapi.MessageClass != "IPM.Appointment" && destMessageToMapi.MessageClass != "IPM.Contact")
                         {
                             try
                             {
@@ -348,15 +358,17 @@ namespace ObriTia
                                         if (mboxrdStorageWriter != null)
                                             mboxrdStorageWriter.WriteMessage(sourceMessageImapx);
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        Invoke(new MethodInvoker(new ErrorReporter { error = ex, form = this }.ShowError));
                                     }
                                 }
                                 messageStatus = destMessageToMapi.Subject;
                                 destMessageToMapi = null;
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                Invoke(new MethodInvoker(new ErrorReporter { error = ex, form = this }.ShowError));
                             }
                         }
                         if (this.InvokeRequired)
@@ -501,8 +513,9 @@ namespace ObriTia
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Error: " + ex.Message, XOW5yrT1mB.pd_title);
             }
         }
     }

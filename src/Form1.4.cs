@@ -425,6 +425,8 @@ namespace ObriTia
         {
             try
             {
+                if (mOH57EumwQ != null)
+                    mOH57EumwQ.Dispose();
                 mOH57EumwQ = null;
 
                 connecting_thread = Login(username, eaY5pBV2cJ, Lw35Z6M3Ek, Y4V5UQMO1Q, LXm5iXiceh);
@@ -496,7 +498,7 @@ namespace ObriTia
                     // is set only after it returns.
                     vve5MCmDJD = mOH57EumwQ.ListFolders();
 
-                    if (server != nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6304) || server != nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17864))
+                    if (server != nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6304) && server != nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17864))
                     {
                         if (vve5MCmDJD.Count > 0)
                         {

@@ -124,7 +124,7 @@ namespace ObriTia
             try
             {
 
-                xQM5hZ10jN = new System.Threading.Timer(new TimerCallback(CpuMonitor_Tick), null, 0, 1000);
+                xQM5hZ10jN = new System.Threading.Timer(new TimerCallback(CpuMonitor_Tick), null, 0, Timeout.Infinite);
             }
             catch (Exception ex)
             {
@@ -138,13 +138,17 @@ namespace ObriTia
 
             dsE5Ldxjnr.Invoke(ScqoTjpPDc, a.ToString());
             dsE5Ldxjnr.Invoke(VxloNUH1tZ, a.ToString() + XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6490));
+            // The next reading starts only after this one, which takes a second.
+            xQM5hZ10jN.Change(0, Timeout.Infinite);
         }
         public int getCPUCOunter()
         {
-            PerformanceCounter cpuCounter = new PerformanceCounter(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6496), XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6518), XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6554));
-            cpuCounter.NextValue();
-            System.Threading.Thread.Sleep(1000); //wait a second to get a valid reading
-            return (int)cpuCounter.NextValue();
+            using (PerformanceCounter cpuCounter = new PerformanceCounter(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6496), XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6518), XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6554)))
+            {
+                cpuCounter.NextValue();
+                System.Threading.Thread.Sleep(1000); //wait a second to get a valid reading
+                return (int)cpuCounter.NextValue();
+            }
 
 
         }
@@ -471,6 +475,7 @@ namespace ObriTia
             RegistryKey soft_key;
             soft_key = Registry.CurrentUser.CreateSubKey(RegistryKeyPath);
             soft_key.SetValue(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(7502), soap, RegistryValueKind.String);
+            soft_key.Close();
 
         }
 

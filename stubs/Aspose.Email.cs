@@ -248,7 +248,7 @@ namespace Aspose.Email.Clients.Imap
 
     // Connects and signs in on first use; certificates go through
     // ServicePointManager.ServerCertificateValidationCallback when one is set.
-    public class ImapClient
+    public class ImapClient : IDisposable
     {
         readonly MailKit.Net.Imap.ImapClient client = new MailKit.Net.Imap.ImapClient();
         IMailFolder selectedFolder;
@@ -320,6 +320,11 @@ namespace Aspose.Email.Clients.Imap
         public MailMessage FetchMessage(string uniqueId)
         {
             return new MailMessage(selectedFolder.GetMessage(new UniqueId(uint.Parse(uniqueId))));
+        }
+
+        public void Dispose()
+        {
+            client.Dispose();
         }
     }
 }

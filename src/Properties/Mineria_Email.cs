@@ -220,6 +220,7 @@ namespace ObriTia
                 }
                 catch
                 {
+                    throw;
                 }
                 string text9 = Path.Combine(Directory.GetCurrentDirectory(), "wkhtmltopdf.exe");
                 using (Process process = Process.Start(new ProcessStartInfo
@@ -237,6 +238,7 @@ namespace ObriTia
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -314,16 +316,16 @@ namespace ObriTia
                 catch
                 {
                 }
-                text2 += "</div>";
                 text2 = text2 + Environment.NewLine;
                 try
                 {
                     message.Save(text, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
-                    string contents = text2 + Environment.NewLine + File.ReadAllText(text);
+                    string contents = text2 + Environment.NewLine + File.ReadAllText(text) + "</div>";
                     File.WriteAllText(text, contents);
                 }
                 catch
                 {
+                    throw;
                 }
                 string text9 = Path.Combine(Directory.GetCurrentDirectory(), "wkhtmltopdf.exe");
                 using (Process process = Process.Start(new ProcessStartInfo
@@ -341,6 +343,7 @@ namespace ObriTia
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }

@@ -1,7 +1,10 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Aspose.Email.Clients.Imap;
+using Aspose.Email.Mapi;
 using Paravit;
 using Xunit;
 using static ObriTia.Tests.Desktop;
@@ -122,6 +125,16 @@ namespace ObriTia.Tests
             Assert.Equal(Enumerable.Range(1, 5).Select(n => "Copying MailFrom [" + (n - 1) + "/5] : Inbox note " + n + " | \\INBOX | 6"),
                 copies.Where(s => s.Contains("INBOX")));
             desktop.Close(form);
+        }
+
+        [Fact]
+        public void PdfConversionWithoutTheConverterFails()
+        {
+            ImapClient client = new ImapClient { Host = "127.0.0.1", Port = 1143, Username = "tester@example.com", Password = "secret", SecurityOptions = Aspose.Email.Clients.SecurityOptions.None };
+            MapiMessage message = MapiMessage.FromMailMessage(client.FetchMessage(client.ListMessages("INBOX")[0].UniqueId));
+            client.Dispose();
+            PDFCreator creator = new PDFCreator { tempPath = desktop.Dir };
+            Assert.Throws<Win32Exception>(() => creator.CreatePDFFromHTMLFile(message, Path.Combine(desktop.Dir, "0.pdf")));
         }
 
         [Fact]

@@ -118,6 +118,11 @@ namespace ObriTia.Tests
             desktop.Ui(() =>
             {
                 TreeNode root = Control<TreeView>(form, "ToAo2FFmyC").Nodes[0];
+                // A ticked subfolder is still found when a later folder (Archive) has subfolders too.
+                TreeNode first = root.Nodes.Insert(0, "Drafts");
+                first.Nodes.Add("2023").Checked = true;
+                Assert.True(form.GetNodeFromPath(root, first.Nodes[0].FullPath));
+                Assert.False(form.GetNodeFromPath(root, first.FullPath));
                 root.Nodes["Archive"].Checked = false;
                 Assert.False(root.Nodes["Archive"].Nodes[0].Checked);
                 Assert.True(root.Nodes["INBOX"].Checked);
