@@ -21,18 +21,18 @@ namespace ObriTia
             {
                 this.Invoke((MethodInvoker)delegate
                 {
-                    tVmoaOTgfH.Enabled = false;
-                    xqxoKHWtfV.Enabled = false;
-                    CUgoQo9gEJ.Text = MEg5NObg4n;
-                    dtEobsbc4V.Text = xJ95T0S3Dg.ToUpper();
+                    buttonNext.Enabled = false;
+                    buttonBack.Enabled = false;
+                    labelDestination.Text = MEg5NObg4n;
+                    labelFormat.Text = xJ95T0S3Dg.ToUpper();
                 });
             }
             else
             {
-                tVmoaOTgfH.Enabled = false;
-                xqxoKHWtfV.Enabled = false;
-                CUgoQo9gEJ.Text = MEg5NObg4n;
-                dtEobsbc4V.Text = xJ95T0S3Dg.ToUpper();
+                buttonNext.Enabled = false;
+                buttonBack.Enabled = false;
+                labelDestination.Text = MEg5NObg4n;
+                labelFormat.Text = xJ95T0S3Dg.ToUpper();
             }
             PDFCreator pdfCreator = new PDFCreator();
             pdfCreator.tempPath = System.IO.Path.GetTempPath();
@@ -259,14 +259,14 @@ namespace ObriTia
                 {
                     this.Invoke((MethodInvoker)delegate
                     {
-                        hmpoXbT8Sw.Text = folderPath;
-                        LWjocjAEPP.Text = "Processing Folder : " + folderPath;
+                        labelFolder.Text = folderPath;
+                        labelProgress.Text = "Processing Folder : " + folderPath;
                     });
                 }
                 else
                 {
-                    hmpoXbT8Sw.Text = folderPath;
-                    LWjocjAEPP.Text = "Processing Folder : " + folderPath;
+                    labelFolder.Text = folderPath;
+                    labelProgress.Text = "Processing Folder : " + folderPath;
                 }
 
                 Imap.ImapMessageInfoCollection imapMessageInfoCollection = null;
@@ -285,12 +285,12 @@ namespace ObriTia
                     {
                         this.Invoke((MethodInvoker)delegate
                         {
-                            TccojSwx7v.Maximum = imapMessageInfoCollection.Count + 1;
+                            progressBarCopy.Maximum = imapMessageInfoCollection.Count + 1;
                         });
                     }
                     else
                     {
-                        TccojSwx7v.Maximum = imapMessageInfoCollection.Count + 1;
+                        progressBarCopy.Maximum = imapMessageInfoCollection.Count + 1;
                     }
 
                     foreach (var message in imapMessageInfoCollection)
@@ -377,8 +377,8 @@ namespace ObriTia
                             {
                                 try
                                 {
-                                    LWjocjAEPP.Text = "Copying MailFrom [" + num2 + "/" + imapMessageInfoCollection.Count + "] : " + messageStatus + "                                  ";
-                                    TccojSwx7v.Value = num2;
+                                    labelProgress.Text = "Copying MailFrom [" + num2 + "/" + imapMessageInfoCollection.Count + "] : " + messageStatus + "                                  ";
+                                    progressBarCopy.Value = num2;
                                 }
                                 catch
                                 {
@@ -390,8 +390,8 @@ namespace ObriTia
                         {
                             try
                             {
-                                LWjocjAEPP.Text = "Copying MailFrom [" + num2 + "/" + imapMessageInfoCollection.Count + "] : " + messageStatus + "                                  ";
-                                TccojSwx7v.Value = num2;
+                                labelProgress.Text = "Copying MailFrom [" + num2 + "/" + imapMessageInfoCollection.Count + "] : " + messageStatus + "                                  ";
+                                progressBarCopy.Value = num2;
                             }
                             catch
                             {
@@ -425,21 +425,21 @@ namespace ObriTia
                 this.Invoke((MethodInvoker)delegate
                 {
                     Shell.Open(MEg5NObg4n);
-                    aesomb5Haj.ClickNext();
-                    tVmoaOTgfH.Text = "Start";
-                    LWjocjAEPP.Text = "Completed.";
-                    tVmoaOTgfH.Enabled = true;
-                    xqxoKHWtfV.Enabled = false;
+                    wizard.ClickNext();
+                    buttonNext.Text = "Start";
+                    labelProgress.Text = "Completed.";
+                    buttonNext.Enabled = true;
+                    buttonBack.Enabled = false;
                 });
             }
             else
             {
                 Shell.Open(MEg5NObg4n);
-                aesomb5Haj.ClickNext();
-                tVmoaOTgfH.Text = "Start";
-                LWjocjAEPP.Text = "Completed.";
-                tVmoaOTgfH.Enabled = true;
-                xqxoKHWtfV.Enabled = false;
+                wizard.ClickNext();
+                buttonNext.Text = "Start";
+                labelProgress.Text = "Completed.";
+                buttonNext.Enabled = true;
+                buttonBack.Enabled = false;
             }
         }
 
@@ -504,7 +504,7 @@ namespace ObriTia
                         this.userMailBoxFolder.Add(userMailBoxFolder);
                         if (item.HasChildren)
                         {
-                            KPp5WHoqO8.Text = "Creating Directory List for : " + item.Name;
+                            labelStatus.Text = "Creating Directory List for : " + item.Name;
                             AddSubFolders(treeNode, item, state);
                         }
                     }

@@ -9,12 +9,12 @@ namespace ObriTia
     {
         private void ResetStatus()
         {
-            KPp5WHoqO8.Text = "";
+            labelStatus.Text = "";
         }
 
         private void ClearStatus()
         {
-            KPp5WHoqO8.Text = "";
+            labelStatus.Text = "";
         }
 
         private static void Form_FormClosed(object sender, FormClosedEventArgs e)
@@ -38,8 +38,8 @@ namespace ObriTia
 
             public void ShowSearchingFolder()
             {
-                form.hmpoXbT8Sw.Text = folderName;
-                form.LWjocjAEPP.Text = "Searching in Folder => " + folderName;
+                form.labelFolder.Text = folderName;
+                form.labelProgress.Text = "Searching in Folder => " + folderName;
             }
         }
 
@@ -57,7 +57,7 @@ namespace ObriTia
             {
                 // One more than the message count, so the bar never reaches its maximum while the
                 // last message is copied.
-                searchState.form.TccojSwx7v.Maximum = totalCount + 1;
+                searchState.form.progressBarCopy.Maximum = totalCount + 1;
             }
         }
 
@@ -77,8 +77,8 @@ namespace ObriTia
                 // and leaves the copy running.
                 try
                 {
-                    searchState.form.LWjocjAEPP.Text = "Copying mail " + counter.currentIndex.ToString() + " of " + counter.totalCount.ToString() + " in Folder " + folderName + "....";
-                    searchState.form.TccojSwx7v.Value = counter.currentIndex;
+                    searchState.form.labelProgress.Text = "Copying mail " + counter.currentIndex.ToString() + " of " + counter.totalCount.ToString() + " in Folder " + folderName + "....";
+                    searchState.form.progressBarCopy.Value = counter.currentIndex;
                 }
                 catch
                 {
@@ -100,12 +100,12 @@ namespace ObriTia
                 // Set before ClickNext so the page-change logic can see that folders are being
                 // loaded.
                 form.LRp5Q7Hic6 = true;
-                form.aesomb5Haj.ClickNext();
+                form.wizard.ClickNext();
                 // 15 is the image index for the root node only; each folder node gets its own
                 // index from GetFolderImageIndex.
                 int imgid = 15;
                 form.userMailBoxFolder = new List<UserMailBoxFolder>();
-                TreeNode rootnode = form.ToAo2FFmyC.Nodes.Add(form.N50oJ3329e.Text, form.N50oJ3329e.Text, imgid, imgid);
+                TreeNode rootnode = form.treeViewFolders.Nodes.Add(form.textBoxEmail.Text, form.textBoxEmail.Text, imgid, imgid);
                 ImapFolderInfoCollection imapfoldersx = form.mOH57EumwQ.ListFolders();
                 foreach (ImapFolderInfo item in imapfoldersx)
                 {
@@ -130,14 +130,14 @@ namespace ObriTia
                     itemnode.Checked = true;
                     // The tree is expanded and repainted on every folder so the list grows visibly
                     // while ListFolders results are walked.
-                    form.ToAo2FFmyC.ExpandAll();
-                    form.ToAo2FFmyC.Refresh();
+                    form.treeViewFolders.ExpandAll();
+                    form.treeViewFolders.Refresh();
                 }
-                form.ToAo2FFmyC.SelectedNode = rootnode;
-                form.ToAo2FFmyC.ExpandAll();
+                form.treeViewFolders.SelectedNode = rootnode;
+                form.treeViewFolders.ExpandAll();
                 rootnode.Checked = true;
-                form.BTi5oQyPmk.Enabled = false;
-                form.KPp5WHoqO8.Text = "";
+                form.buttonConnect.Enabled = false;
+                form.labelStatus.Text = "";
             }
         }
 
@@ -155,7 +155,7 @@ namespace ObriTia
                 // The message is kept in errormessage as well as shown, so later code can read the
                 // last failure.
                 form.errormessage = error.Message;
-                form.KPp5WHoqO8.Text = "Error: " + error.Message;
+                form.labelStatus.Text = "Error: " + error.Message;
             }
         }
 
@@ -171,7 +171,7 @@ namespace ObriTia
             public void ReportException()
             {
                 form.errormessage = exception.Message;
-                form.KPp5WHoqO8.Text = "Error: " + exception.Message;
+                form.labelStatus.Text = "Error: " + exception.Message;
             }
         }
     }

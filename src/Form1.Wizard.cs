@@ -130,7 +130,7 @@ namespace ObriTia
         {
             // Repainting is suspended while many boxes change, and resumed after. Invoke on the UI
             // thread runs the call synchronously.
-            ToAo2FFmyC.Invoke(new MethodInvoker(BeginTreeUpdate));
+            treeViewFolders.Invoke(new MethodInvoker(BeginTreeUpdate));
 
             if (e.Node.Checked)
             {
@@ -141,22 +141,22 @@ namespace ObriTia
                 CheckAllChildNodes(e.Node, false);
             }
 
-            ToAo2FFmyC.Invoke(new MethodInvoker(EndTreeUpdate));
+            treeViewFolders.Invoke(new MethodInvoker(EndTreeUpdate));
         }
 
         /// <summary>
         /// Step 0 is the login page, so Next there connects instead of advancing. The step becomes
         /// 1 only after a successful connection.
         /// </summary>
-        private void Button1_Click(object sender, EventArgs e)
+        private void buttonNext_Click(object sender, EventArgs e)
         {
             if (b3l5tFpwXY == 0)
             {
                 buttonConnect_Click(null, null);
             }
-            else if (tVmoaOTgfH.Text == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(5652))
+            else if (buttonNext.Text == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(5652))
             {
-                aesomb5Haj.ClickNext();
+                wizard.ClickNext();
             }
             else
             {
@@ -171,11 +171,11 @@ namespace ObriTia
             // instead.
             if (b3l5tFpwXY > 0)
             {
-                aesomb5Haj.ClickBack();
+                wizard.ClickBack();
             }
             else
             {
-                xqxoKHWtfV.Enabled = false;
+                buttonBack.Enabled = false;
                 return;
             }
         }
@@ -188,7 +188,7 @@ namespace ObriTia
         {
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonBrowse_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog folderBrowserDialog1 = new FolderBrowserDialog();
 
@@ -197,7 +197,7 @@ namespace ObriTia
             if (r == DialogResult.OK)
             {
                 MEg5NObg4n = folderBrowserDialog1.SelectedPath;
-                gaUoCwb3Zo.Text = MEg5NObg4n;
+                textBoxDestination.Text = MEg5NObg4n;
             }
 
         }
@@ -240,63 +240,63 @@ namespace ObriTia
         {
             // Fields are validated in order, and the first empty or invalid one gets focus. Their
             // order matches the arguments passed to Connection.
-            if (string.IsNullOrEmpty(c05oLyCTFI.Text))
+            if (string.IsNullOrEmpty(textBoxServer.Text))
             {
                 MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17280), XOW5yrT1mB.pd_title);
-                c05oLyCTFI.Focus();
+                textBoxServer.Focus();
                 return;
             }
 
-            if (string.IsNullOrEmpty(N50oJ3329e.Text))
+            if (string.IsNullOrEmpty(textBoxEmail.Text))
             {
                 MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17344), XOW5yrT1mB.pd_title);
-                N50oJ3329e.Focus();
+                textBoxEmail.Focus();
                 return;
             }
 
-            if (string.IsNullOrEmpty(fmEoY04mWB.Text))
+            if (string.IsNullOrEmpty(textBoxPassword.Text))
             {
                 MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17386), XOW5yrT1mB.pd_title);
-                fmEoY04mWB.Focus();
+                textBoxPassword.Focus();
                 return;
             }
 
-            if (!IsValidEmail(N50oJ3329e.Text))
+            if (!IsValidEmail(textBoxEmail.Text))
             {
                 MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17418), XOW5yrT1mB.pd_title);
-                N50oJ3329e.Focus();
+                textBoxEmail.Focus();
                 return;
             }
 
-            if (string.IsNullOrEmpty(id4oGM8TF1.Text))
+            if (string.IsNullOrEmpty(comboBoxSecurity.Text))
             {
                 MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17478), XOW5yrT1mB.pd_title);
-                id4oGM8TF1.Focus();
+                comboBoxSecurity.Focus();
                 return;
             }
 
-            if (string.IsNullOrEmpty(mgqoi94Zvd.Text))
+            if (string.IsNullOrEmpty(textBoxPort.Text))
             {
                 MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17478), XOW5yrT1mB.pd_title);
-                mgqoi94Zvd.Focus();
+                textBoxPort.Focus();
                 return;
             }
 
             Cursor = Cursors.WaitCursor;
 
-            AKEoHyDnoY.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17530);
+            labelConnection.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17530);
 
-            Connection(N50oJ3329e.Text, fmEoY04mWB.Text, id4oGM8TF1.Text, c05oLyCTFI.Text, mgqoi94Zvd.Text);
+            Connection(textBoxEmail.Text, textBoxPassword.Text, comboBoxSecurity.Text, textBoxServer.Text, textBoxPort.Text);
 
             Cursor = Cursors.Default;
 
             if (connecting_thread)
             {
-                AKEoHyDnoY.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17554);
+                labelConnection.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17554);
 
                 b3l5tFpwXY = 1;
 
-                xqxoKHWtfV.Enabled = true;
+                buttonBack.Enabled = true;
 
                 // Folder loading is started on a worker only so that this handler returns first.
                 BackgroundWorker worker = new BackgroundWorker();
@@ -305,7 +305,7 @@ namespace ObriTia
             }
             else
             {
-                AKEoHyDnoY.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(5790);
+                labelConnection.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(5790);
                 MessageBox.Show(nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17576) + errormessage + nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17704), XOW5yrT1mB.pd_title);
             }
 
@@ -334,9 +334,9 @@ namespace ObriTia
         /// </summary>
         void LoadFolders(object sender, DoWorkEventArgs e)
         {
-            if (AKEoHyDnoY.InvokeRequired)
+            if (labelConnection.InvokeRequired)
             {
-                AKEoHyDnoY.Invoke(new MethodInvoker(delegate ()
+                labelConnection.Invoke(new MethodInvoker(delegate ()
                 {
                     LoadFolders(sender, e);
                 }));
@@ -344,12 +344,12 @@ namespace ObriTia
             }
 
             LRp5Q7Hic6 = true;
-            aesomb5Haj.ClickNext();
+            wizard.ClickNext();
 
             int imageIndex = 15;
             userMailBoxFolder = new List<UserMailBoxFolder>();
             // The root node uses the login name as both key and text, with image 15.
-            TreeNode rootNode = ToAo2FFmyC.Nodes.Add(N50oJ3329e.Text, N50oJ3329e.Text, imageIndex, imageIndex);
+            TreeNode rootNode = treeViewFolders.Nodes.Add(textBoxEmail.Text, textBoxEmail.Text, imageIndex, imageIndex);
 
             ImapFolderInfoCollection folderInfos = mOH57EumwQ.ListFolders();
             foreach (ImapFolderInfo folderInfo in folderInfos)
@@ -374,15 +374,15 @@ namespace ObriTia
                     AddSubFolders(folderNode, folderInfo, sender);
                 }
 
-                ToAo2FFmyC.Refresh();
+                treeViewFolders.Refresh();
             }
 
-            BTi5oQyPmk.Enabled = false;
-            KPp5WHoqO8.Text = "";
+            buttonConnect.Enabled = false;
+            labelStatus.Text = "";
             // Expanding before checking the root keeps every node visible. Checking the root last,
             // after all folders are added, raises AfterCheck and checks every descendant.
-            ToAo2FFmyC.SelectedNode = rootNode;
-            ToAo2FFmyC.ExpandAll();
+            treeViewFolders.SelectedNode = rootNode;
+            treeViewFolders.ExpandAll();
             rootNode.Checked = true;
         }
 
@@ -482,16 +482,16 @@ namespace ObriTia
 
                 try
                 {
-                    if (g0vofhvta3.InvokeRequired)
+                    if (groupBoxAccount.InvokeRequired)
                     {
-                        g0vofhvta3.Invoke(new MethodInvoker(delegate ()
+                        groupBoxAccount.Invoke(new MethodInvoker(delegate ()
                         {
-                            KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17796);
+                            labelStatus.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17796);
                         }));
                     }
                     else
                     {
-                        KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17796);
+                        labelStatus.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17796);
                     };
 
                     // Listing folders is the step that proves the login works. The connected flag
@@ -514,16 +514,16 @@ namespace ObriTia
                         }
                     }
 
-                    if (g0vofhvta3.InvokeRequired)
+                    if (groupBoxAccount.InvokeRequired)
                     {
-                        g0vofhvta3.Invoke(new MethodInvoker(delegate ()
+                        groupBoxAccount.Invoke(new MethodInvoker(delegate ()
                         {
-                            KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17924);
+                            labelStatus.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17924);
                         }));
                     }
                     else
                     {
-                        KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17924);
+                        labelStatus.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17924);
                     }
 
                     connecting_thread = true;
@@ -531,20 +531,20 @@ namespace ObriTia
                 }
                 catch (Exception ex)
                 {
-                    if (g0vofhvta3.InvokeRequired)
+                    if (groupBoxAccount.InvokeRequired)
                     {
-                        g0vofhvta3.Invoke(new MethodInvoker(delegate ()
+                        groupBoxAccount.Invoke(new MethodInvoker(delegate ()
                         {
                             // The error text is written on the UI thread, which is the thread the
                             // wait loop in Connection polls from.
                             errormessage = ex.Message;
-                            KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
+                            labelStatus.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
                         }));
                     }
                     else
                     {
                         errormessage = ex.Message;
-                        KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
+                        labelStatus.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
                     }
                     
                     connecting_thread = false;
@@ -553,18 +553,18 @@ namespace ObriTia
             }
             catch (Exception ex)
             {
-                if (g0vofhvta3.InvokeRequired)
+                if (groupBoxAccount.InvokeRequired)
                 {
-                    g0vofhvta3.Invoke(new MethodInvoker(delegate ()
+                    groupBoxAccount.Invoke(new MethodInvoker(delegate ()
                     {
                         errormessage = ex.Message;
-                        KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
+                        labelStatus.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
                     }));
                 }
                 else
                 {
                     errormessage = ex.Message;
-                    KPp5WHoqO8.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
+                    labelStatus.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
                 }
 
                 connecting_thread = false;
@@ -581,16 +581,16 @@ namespace ObriTia
 
         private void objectListViewExport_SelectionChanged(object sender, EventArgs e)
         {
-            OLVListItem selectedItem = EYB5rQf2TL.SelectedItem;
+            OLVListItem selectedItem = objectListViewExport.SelectedItem;
             if (selectedItem != null)
             {
                 selectedItem.Checked = true;
-                ArrayList otherObjects = ObjectListView.EnumerableToArray(EYB5rQf2TL.Objects, true);
+                ArrayList otherObjects = ObjectListView.EnumerableToArray(objectListViewExport.Objects, true);
                 otherObjects.Remove(selectedItem.RowObject);
-                EYB5rQf2TL.UncheckObjects(otherObjects);
+                objectListViewExport.UncheckObjects(otherObjects);
             }
 
-            object selectedObject = EYB5rQf2TL.SelectedObject;
+            object selectedObject = objectListViewExport.SelectedObject;
             if (selectedObject != null)
             {
                 ExportDataOption exportDataOption = (ExportDataOption)selectedObject;
@@ -609,10 +609,10 @@ namespace ObriTia
             if (checkedItem != null && e.Item.Checked)
             {
                 // Changing the selection raises SelectionChanged, which records the chosen format.
-                EYB5rQf2TL.SelectedItem = checkedItem;
-                ArrayList otherObjects = ObjectListView.EnumerableToArray(EYB5rQf2TL.Objects, true);
+                objectListViewExport.SelectedItem = checkedItem;
+                ArrayList otherObjects = ObjectListView.EnumerableToArray(objectListViewExport.Objects, true);
                 otherObjects.Remove(checkedItem.RowObject);
-                EYB5rQf2TL.UncheckObjects(otherObjects);
+                objectListViewExport.UncheckObjects(otherObjects);
             }
         }
 
@@ -655,50 +655,50 @@ namespace ObriTia
 
         private void comboBoxProvider_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string provider = oC459EYltc.Text;
+            string provider = comboBoxProvider.Text;
 
             // Each known provider fills in its server name. Only the first one shows the extra
             // control. An unknown provider clears the server field, so the empty-server check
             // blocks connecting.
             if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1512))
             {
-                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6304);
-                MfDo1IUCvk.Visible = true;
+                textBoxServer.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6304);
+                labelProviderNote.Visible = true;
             }
             else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1526))
             {
-                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17864);
-                MfDo1IUCvk.Visible = false;
+                textBoxServer.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17864);
+                labelProviderNote.Visible = false;
             }
             else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1544))
             {
-                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17864);
-                MfDo1IUCvk.Visible = false;
+                textBoxServer.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17864);
+                labelProviderNote.Visible = false;
             }
             else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1570))
             {
-                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18056);
-                MfDo1IUCvk.Visible = false;
+                textBoxServer.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18056);
+                labelProviderNote.Visible = false;
             }
             else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1594))
             {
-                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18098);
-                MfDo1IUCvk.Visible = false;
+                textBoxServer.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18098);
+                labelProviderNote.Visible = false;
             }
             else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1618))
             {
-                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18130);
-                MfDo1IUCvk.Visible = false;
+                textBoxServer.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18130);
+                labelProviderNote.Visible = false;
             }
             else if (provider == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1638))
             {
-                c05oLyCTFI.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18158);
-                MfDo1IUCvk.Visible = false;
+                textBoxServer.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(18158);
+                labelProviderNote.Visible = false;
             }
             else
             {
-                c05oLyCTFI.Text = "";
-                MfDo1IUCvk.Visible = false;
+                textBoxServer.Text = "";
+                labelProviderNote.Visible = false;
             }
         }
 
@@ -753,31 +753,31 @@ namespace ObriTia
         /// </summary>
         void PrepareSummary()
         {
-            tVmoaOTgfH.Enabled = false;
-            xqxoKHWtfV.Enabled = false;
-            CUgoQo9gEJ.Text = MEg5NObg4n;
-            dtEobsbc4V.Text = xJ95T0S3Dg.ToUpper();
+            buttonNext.Enabled = false;
+            buttonBack.Enabled = false;
+            labelDestination.Text = MEg5NObg4n;
+            labelFormat.Text = xJ95T0S3Dg.ToUpper();
         }
 
         void FinishBackup()
         {
             // Opens the output folder in the shell before the wizard moves on to its last page.
             Process.Start(MEg5NObg4n);
-            aesomb5Haj.ClickNext();
-            tVmoaOTgfH.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16582);
-            LWjocjAEPP.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16598);
-            tVmoaOTgfH.Enabled = true;
-            xqxoKHWtfV.Enabled = false;
+            wizard.ClickNext();
+            buttonNext.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16582);
+            labelProgress.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16598);
+            buttonNext.Enabled = true;
+            buttonBack.Enabled = false;
         }
 
         void BeginTreeUpdate()
         {
-            ToAo2FFmyC.BeginUpdate();
+            treeViewFolders.BeginUpdate();
         }
 
         void EndTreeUpdate()
         {
-            ToAo2FFmyC.EndUpdate();
+            treeViewFolders.EndUpdate();
         }
     }
 }

@@ -136,8 +136,8 @@ namespace ObriTia
 
             int a = getCPUCOunter();
 
-            dsE5Ldxjnr.Invoke(ScqoTjpPDc, a.ToString());
-            dsE5Ldxjnr.Invoke(VxloNUH1tZ, a.ToString() + XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6490));
+            dsE5Ldxjnr.Invoke(progressBarCpu, a.ToString());
+            dsE5Ldxjnr.Invoke(labelCpu, a.ToString() + XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6490));
             // The next reading starts only after this one, which takes a second.
             xQM5hZ10jN.Change(0, Timeout.Infinite);
         }
@@ -192,15 +192,15 @@ namespace ObriTia
 
 
         }
-        private void sharepiontest_Load(object sender, EventArgs e)
+        private void Form1_Load(object sender, EventArgs e)
         {
 
             Size = new Size(742, 686);
             StartPosition = FormStartPosition.CenterScreen;
 
             StartActivationCheck();
-            xqxoKHWtfV.Enabled = false;
-            tVmoaOTgfH.Enabled = true;
+            buttonBack.Enabled = false;
+            buttonNext.Enabled = true;
 
 
 
@@ -209,10 +209,10 @@ namespace ObriTia
             ShowEvaluationDialog();
 
             int comboboxid = 0;
-            comboboxid = id4oGM8TF1.FindString(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1946));
-            id4oGM8TF1.SelectedIndex = comboboxid;
-            comboboxid = oC459EYltc.FindString(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1512));
-            oC459EYltc.SelectedIndex = comboboxid;
+            comboboxid = comboBoxSecurity.FindString(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1946));
+            comboBoxSecurity.SelectedIndex = comboboxid;
+            comboboxid = comboBoxProvider.FindString(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1512));
+            comboBoxProvider.SelectedIndex = comboboxid;
 
             ExportDataOption exportoption = new ExportDataOption();
             exportoption.exportcheck = true; exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6570); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6580); amPDm491DK.Add(exportoption);
@@ -231,8 +231,8 @@ namespace ObriTia
             exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6956); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6966); amPDm491DK.Add(exportoption);
             exportoption = new ExportDataOption();
             exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(7012); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(7024); amPDm491DK.Add(exportoption);
-            EYB5rQf2TL.AddObjects(amPDm491DK);
-            EYB5rQf2TL.SelectedIndex = 0;
+            objectListViewExport.AddObjects(amPDm491DK);
+            objectListViewExport.SelectedIndex = 0;
         }
 
         private void StartActivationCheck()
@@ -612,13 +612,13 @@ namespace ObriTia
             return count;
         }
 
-        private void wizard1_SelectingPage(object sender, AdvancedWizardControl.EventArguments.WizardEventArgs e)
+        private void wizard_SelectingPage(object sender, AdvancedWizardControl.EventArguments.WizardEventArgs e)
         {
 
-            string currentpage = aesomb5Haj.WizardPages[e.CurrentPageIndex].Name;
+            string currentpage = wizard.WizardPages[e.CurrentPageIndex].Name;
             if (currentpage == XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1276))
             {
-                xqxoKHWtfV.Enabled = false;
+                buttonBack.Enabled = false;
                 if (connecting_thread == false)
                     e.AllowPageChange = false;
                 else
@@ -627,13 +627,13 @@ namespace ObriTia
 
                     if (LRp5Q7Hic6)
                     {
-                        tVmoaOTgfH.Enabled = true;
+                        buttonNext.Enabled = true;
                         e.AllowPageChange = true;
                     }
                     else
                     {
 
-                        xqxoKHWtfV.Enabled = false;
+                        buttonBack.Enabled = false;
                         MessageBox.Show(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(9926), XOW5yrT1mB.pd_title);
                         e.AllowPageChange = false;
                     }
@@ -647,7 +647,7 @@ namespace ObriTia
             else if (currentpage == XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(4860))
             {
 
-                if (GetCheckedNodesCount(ToAo2FFmyC.Nodes) == 0)
+                if (GetCheckedNodesCount(treeViewFolders.Nodes) == 0)
                 {
                     MessageBox.Show(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10062), XOW5yrT1mB.pd_title);
                     e.AllowPageChange = false;
@@ -656,14 +656,14 @@ namespace ObriTia
                 {
                     e.AllowPageChange = true;
                 }
-                xqxoKHWtfV.Enabled = true;
+                buttonBack.Enabled = true;
             }
             else if (currentpage == XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(4490))
             {
 
 
                 e.AllowPageChange = true;
-                xqxoKHWtfV.Enabled = true;
+                buttonBack.Enabled = true;
             }
             else if (currentpage == XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(4124))
             {
@@ -680,7 +680,7 @@ namespace ObriTia
 
                 if (!string.IsNullOrEmpty(MEg5NObg4n))
                 {
-                    this.xqxoKHWtfV.Enabled = false;
+                    this.buttonBack.Enabled = false;
                     BackgroundWorker worker = new BackgroundWorker();
                     worker.DoWork += new DoWorkEventHandler(BackupWorker_DoWork);
                     worker.WorkerReportsProgress = true;

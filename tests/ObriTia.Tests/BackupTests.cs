@@ -25,8 +25,8 @@ namespace ObriTia.Tests
         {
             Form1 form = desktop.Start();
             desktop.SignIn(form);
-            desktop.WaitFor(() => Page(form) == "#4860" && Control<TreeView>(form, "ToAo2FFmyC").Nodes.Count == 1);
-            desktop.Ui(() => Click(form, "tVmoaOTgfH"));
+            desktop.WaitFor(() => Page(form) == "#4860" && Control<TreeView>(form, "treeViewFolders").Nodes.Count == 1);
+            desktop.Ui(() => Click(form, "buttonNext"));
             Assert.Equal("#4490", desktop.Ui(() => Page(form)));
             return form;
         }
@@ -42,7 +42,7 @@ namespace ObriTia.Tests
             Form1 form = StartOnFormatPage();
             desktop.Ui(() =>
             {
-                ObjectListView list = Control<ObjectListView>(form, "EYB5rQf2TL");
+                ObjectListView list = Control<ObjectListView>(form, "objectListViewExport");
                 Assert.Equal(8, list.Items.Count);
                 Assert.Equal(new[] { "#6570" }, Checked(list));
                 Assert.Equal(0, list.SelectedIndex);
@@ -65,11 +65,11 @@ namespace ObriTia.Tests
             Form1 form = StartOnFormatPage();
             desktop.Ui(() =>
             {
-                Click(form, "tVmoaOTgfH");
+                Click(form, "buttonNext");
                 Assert.Equal("#4124", Page(form));
-                Click(form, "xqxoKHWtfV");
+                Click(form, "buttonBack");
                 Assert.Equal("#4490", Page(form));
-                Click(form, "xqxoKHWtfV");
+                Click(form, "buttonBack");
                 Assert.Equal("#4860", Page(form));
             });
             desktop.Close(form);
@@ -81,25 +81,25 @@ namespace ObriTia.Tests
             List<string> statuses = new List<string>();
             desktop.Ui(() =>
             {
-                Label status = Control<Label>(form, "LWjocjAEPP");
+                Label status = Control<Label>(form, "labelProgress");
                 status.TextChanged += delegate
                 {
-                    statuses.Add(status.Text.TrimEnd() + " | " + Control<Label>(form, "hmpoXbT8Sw").Text + " | " + Control<ProgressBar>(form, "TccojSwx7v").Maximum);
+                    statuses.Add(status.Text.TrimEnd() + " | " + Control<Label>(form, "labelFolder").Text + " | " + Control<ProgressBar>(form, "progressBarCopy").Maximum);
                     if (stopAtFirstMessage && status.Text.StartsWith("Copying"))
                     {
                         Click(form, "buttonStop");
                     }
                 };
-                Click(form, "tVmoaOTgfH");
+                Click(form, "buttonNext");
                 desktop.FolderToPick = folder;
-                Click(form, "button2");
-                Assert.Equal(folder, Control<TextBox>(form, "gaUoCwb3Zo").Text);
-                Click(form, "tVmoaOTgfH");
+                Click(form, "buttonBrowse");
+                Assert.Equal(folder, Control<TextBox>(form, "textBoxDestination").Text);
+                Click(form, "buttonNext");
             });
             desktop.WaitFor(() => Page(form) == "pageFinished");
-            Assert.Equal(folder, desktop.Ui(() => Control<Label>(form, "CUgoQo9gEJ").Text));
-            Assert.Equal("#6570", desktop.Ui(() => Control<Label>(form, "dtEobsbc4V").Text));
-            Assert.Equal("Completed.", desktop.Ui(() => Control<Label>(form, "LWjocjAEPP").Text));
+            Assert.Equal(folder, desktop.Ui(() => Control<Label>(form, "labelDestination").Text));
+            Assert.Equal("#6570", desktop.Ui(() => Control<Label>(form, "labelFormat").Text));
+            Assert.Equal("Completed.", desktop.Ui(() => Control<Label>(form, "labelProgress").Text));
             desktop.WaitFor(() => desktop.Opened.Contains(folder + "\n"));
             return statuses;
         }
@@ -108,14 +108,14 @@ namespace ObriTia.Tests
         public void DestinationIsRequiredThenBackupCopiesEveryMessageOfEveryCheckedFolder()
         {
             Form1 form = StartOnFormatPage();
-            desktop.Ui(() => Click(form, "tVmoaOTgfH"));
-            desktop.Ui(() => Click(form, "tVmoaOTgfH"));
+            desktop.Ui(() => Click(form, "buttonNext"));
+            desktop.Ui(() => Click(form, "buttonNext"));
             Assert.Equal("#10116", desktop.Dialogs.Last());
             Assert.Equal("#4124", desktop.Ui(() => Page(form)));
 
             string folder = Path.Combine(desktop.Dir, "backup");
             Directory.CreateDirectory(folder);
-            desktop.Ui(() => Click(form, "xqxoKHWtfV"));
+            desktop.Ui(() => Click(form, "buttonBack"));
             List<string> statuses = RunBackup(form, folder, false);
 
             string[] copies = statuses.Where(s => s.StartsWith("Copying")).ToArray();

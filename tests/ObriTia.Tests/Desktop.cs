@@ -140,18 +140,18 @@ namespace ObriTia.Tests
         {
             Ui(() =>
             {
-                Control<TextBox>(form, "c05oLyCTFI").Text = "127.0.0.1";
-                Control<TextBox>(form, "N50oJ3329e").Text = "tester@example.com";
-                Control<TextBox>(form, "fmEoY04mWB").Text = password;
-                Control<ComboBox>(form, "id4oGM8TF1").SelectedIndex = security;
-                Control<TextBox>(form, "mgqoi94Zvd").Text = port;
-                Click(form, "BTi5oQyPmk");
+                Control<TextBox>(form, "textBoxServer").Text = "127.0.0.1";
+                Control<TextBox>(form, "textBoxEmail").Text = "tester@example.com";
+                Control<TextBox>(form, "textBoxPassword").Text = password;
+                Control<ComboBox>(form, "comboBoxSecurity").SelectedIndex = security;
+                Control<TextBox>(form, "textBoxPort").Text = port;
+                Click(form, "buttonConnect");
             });
         }
 
         public static string Page(Form1 form)
         {
-            AdvancedWizardControl.AdvancedWizard wizard = Control<AdvancedWizardControl.AdvancedWizard>(form, "aesomb5Haj");
+            AdvancedWizardControl.AdvancedWizard wizard = Control<AdvancedWizardControl.AdvancedWizard>(form, "wizard");
             return wizard.WizardPages[wizard.CurrentPageIndex].Name;
         }
 

@@ -21,7 +21,7 @@ namespace ObriTia.Tests
             Form1 form = desktop.Start();
             Assert.Equal(new[] { "EvaluationsDlg" }, desktop.Dialogs);
             Assert.Equal("#1276", desktop.Ui(() => Page(form)));
-            Assert.Equal("#6304", desktop.Ui(() => Control<TextBox>(form, "c05oLyCTFI").Text));
+            Assert.Equal("#6304", desktop.Ui(() => Control<TextBox>(form, "textBoxServer").Text));
             desktop.Close(form);
         }
 
@@ -30,11 +30,11 @@ namespace ObriTia.Tests
         {
             Form1 form = desktop.Start();
             desktop.SignIn(form);
-            desktop.WaitFor(() => Page(form) == "#4860" && Control<TreeView>(form, "ToAo2FFmyC").Nodes.Count == 1);
+            desktop.WaitFor(() => Page(form) == "#4860" && Control<TreeView>(form, "treeViewFolders").Nodes.Count == 1);
             desktop.Ui(() =>
             {
-                Assert.Equal("#17554", Control<Label>(form, "AKEoHyDnoY").Text);
-                TreeNode root = Control<TreeView>(form, "ToAo2FFmyC").Nodes[0];
+                Assert.Equal("#17554", Control<Label>(form, "labelConnection").Text);
+                TreeNode root = Control<TreeView>(form, "treeViewFolders").Nodes[0];
                 Assert.Equal("tester@example.com", root.Text);
                 Assert.Equal(new[] { "Archive", "INBOX", "Sent" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
                 Assert.Equal("2024", root.Nodes["Archive"].Nodes.Cast<TreeNode>().Single().Text);
@@ -50,8 +50,8 @@ namespace ObriTia.Tests
             Form1 form = desktop.Start();
             desktop.Ui(() =>
             {
-                TextBox server = Control<TextBox>(form, "c05oLyCTFI"), email = Control<TextBox>(form, "N50oJ3329e");
-                TextBox password = Control<TextBox>(form, "fmEoY04mWB"), port = Control<TextBox>(form, "mgqoi94Zvd");
+                TextBox server = Control<TextBox>(form, "textBoxServer"), email = Control<TextBox>(form, "textBoxEmail");
+                TextBox password = Control<TextBox>(form, "textBoxPassword"), port = Control<TextBox>(form, "textBoxPort");
                 void Expect(string button, string message, Control field)
                 {
                     Click(form, button);
@@ -59,16 +59,16 @@ namespace ObriTia.Tests
                     Assert.Same(field, form.ActiveControl);
                 }
                 server.Text = "";
-                Expect("BTi5oQyPmk", "#17280", server);
+                Expect("buttonConnect", "#17280", server);
                 server.Text = "127.0.0.1";
-                Expect("tVmoaOTgfH", "#17344", email);
+                Expect("buttonNext", "#17344", email);
                 email.Text = "tester";
-                Expect("BTi5oQyPmk", "#17386", password);
+                Expect("buttonConnect", "#17386", password);
                 password.Text = "secret";
-                Expect("tVmoaOTgfH", "#17418", email);
+                Expect("buttonNext", "#17418", email);
                 email.Text = "tester@example.com";
-                Expect("BTi5oQyPmk", "#17478", port);
-                Assert.Equal("", Control<Label>(form, "AKEoHyDnoY").Text);
+                Expect("buttonConnect", "#17478", port);
+                Assert.Equal("", Control<Label>(form, "labelConnection").Text);
                 Assert.Equal("#1276", Page(form));
             });
             desktop.Close(form);
@@ -83,7 +83,7 @@ namespace ObriTia.Tests
             Assert.StartsWith("#17576", message);
             Assert.EndsWith("#17704", message);
             Assert.True(message.Length > "#17576#17704".Length, message);
-            Assert.Equal("#5790", desktop.Ui(() => Control<Label>(form, "AKEoHyDnoY").Text));
+            Assert.Equal("#5790", desktop.Ui(() => Control<Label>(form, "labelConnection").Text));
             Assert.Equal("#1276", desktop.Ui(() => Page(form)));
             desktop.Close(form);
         }
@@ -99,7 +99,7 @@ namespace ObriTia.Tests
             Assert.Equal("#6350", desktop.Dialogs[1]);
             if (answer == DialogResult.Yes)
             {
-                desktop.WaitFor(() => Control<TreeView>(form, "ToAo2FFmyC").Nodes.Count == 1);
+                desktop.WaitFor(() => Control<TreeView>(form, "treeViewFolders").Nodes.Count == 1);
             }
             else
             {
@@ -114,10 +114,10 @@ namespace ObriTia.Tests
         {
             Form1 form = desktop.Start();
             desktop.SignIn(form);
-            desktop.WaitFor(() => Control<TreeView>(form, "ToAo2FFmyC").Nodes.Count == 1);
+            desktop.WaitFor(() => Control<TreeView>(form, "treeViewFolders").Nodes.Count == 1);
             desktop.Ui(() =>
             {
-                TreeNode root = Control<TreeView>(form, "ToAo2FFmyC").Nodes[0];
+                TreeNode root = Control<TreeView>(form, "treeViewFolders").Nodes[0];
                 // A ticked subfolder is still found when a later folder (Archive) has subfolders too.
                 TreeNode first = root.Nodes.Insert(0, "Drafts");
                 first.Nodes.Add("2023").Checked = true;
@@ -128,7 +128,7 @@ namespace ObriTia.Tests
                 Assert.True(root.Nodes["INBOX"].Checked);
                 root.Checked = false;
                 Assert.Equal(0, form.GetCheckedNodesCount(root.TreeView.Nodes));
-                Click(form, "tVmoaOTgfH");
+                Click(form, "buttonNext");
                 Assert.Equal("#10062", desktop.Dialogs.Last());
                 Assert.Equal("#4860", Page(form));
             });
