@@ -23,29 +23,29 @@ namespace ObriTia
                 {
                     buttonNext.Enabled = false;
                     buttonBack.Enabled = false;
-                    labelDestination.Text = MEg5NObg4n;
-                    labelFormat.Text = xJ95T0S3Dg.ToUpper();
+                    labelDestination.Text = destinationPath;
+                    labelFormat.Text = exportFormat.ToUpper();
                 });
             }
             else
             {
                 buttonNext.Enabled = false;
                 buttonBack.Enabled = false;
-                labelDestination.Text = MEg5NObg4n;
-                labelFormat.Text = xJ95T0S3Dg.ToUpper();
+                labelDestination.Text = destinationPath;
+                labelFormat.Text = exportFormat.ToUpper();
             }
             PDFCreator pdfCreator = new PDFCreator();
             pdfCreator.tempPath = System.IO.Path.GetTempPath();
-            r4iDrkyiDg = false;
-            if (xJ95T0S3Dg == "pst")
+            stopRequested = false;
+            if (exportFormat == "pst")
             {
-                CreatePST(MEg5NObg4n, username);
+                CreatePST(destinationPath, username);
             }
-            string text = MEg5NObg4n;
+            string text = destinationPath;
             MboxrdStorageWriter mboxrdStorageWriter = null;
             foreach (UserMailBoxFolder item in userMailBoxFolder)
             {
-                if (r4iDrkyiDg)
+                if (stopRequested)
                 {
                     break;
                 }
@@ -65,13 +65,13 @@ namespace ObriTia
                 var actualoutput = r.Replace(folderPath, "");
                 folderPath = actualoutput;
 
-                if (xJ95T0S3Dg == "pst")
+                if (exportFormat == "pst")
                 {
-                    vfEDDmnvLE = AddFolder(folderPath, "IPF.Note");
+                    pstFolder = AddFolder(folderPath, "IPF.Note");
                 }
-                else if (xJ95T0S3Dg == "eml")
+                else if (exportFormat == "eml")
                 {
-                    text = MEg5NObg4n;
+                    text = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
@@ -90,9 +90,9 @@ namespace ObriTia
                         Directory.CreateDirectory(text);
                     }
                 }
-                else if (xJ95T0S3Dg == "msg")
+                else if (exportFormat == "msg")
                 {
-                    text = MEg5NObg4n;
+                    text = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
@@ -111,9 +111,9 @@ namespace ObriTia
                         Directory.CreateDirectory(text);
                     }
                 }
-                else if (xJ95T0S3Dg == "emlx")
+                else if (exportFormat == "emlx")
                 {
-                    text = MEg5NObg4n;
+                    text = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
@@ -132,9 +132,9 @@ namespace ObriTia
                         Directory.CreateDirectory(text);
                     }
                 }
-                else if (xJ95T0S3Dg == "html")
+                else if (exportFormat == "html")
                 {
-                    text = MEg5NObg4n;
+                    text = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
@@ -153,9 +153,9 @@ namespace ObriTia
                         Directory.CreateDirectory(text);
                     }
                 }
-                else if (xJ95T0S3Dg == "mhtml")
+                else if (exportFormat == "mhtml")
                 {
-                    text = MEg5NObg4n;
+                    text = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
@@ -174,9 +174,9 @@ namespace ObriTia
                         Directory.CreateDirectory(text);
                     }
                 }
-                else if (xJ95T0S3Dg == "pdf")
+                else if (exportFormat == "pdf")
                 {
-                    text = MEg5NObg4n;
+                    text = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
@@ -195,9 +195,9 @@ namespace ObriTia
                         Directory.CreateDirectory(text);
                     }
                 }
-                else if (xJ95T0S3Dg == "txt")
+                else if (exportFormat == "txt")
                 {
-                    text = MEg5NObg4n;
+                    text = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
@@ -216,9 +216,9 @@ namespace ObriTia
                         Directory.CreateDirectory(text);
                     }
                 }
-                else if (xJ95T0S3Dg == "mbox")
+                else if (exportFormat == "mbox")
                 {
-                    text = MEg5NObg4n;
+                    text = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
@@ -272,7 +272,7 @@ namespace ObriTia
                 Imap.ImapMessageInfoCollection imapMessageInfoCollection = null;
                 try
                 {
-                    imapMessageInfoCollection = mOH57EumwQ.ListMessages(item.folder.Name);
+                    imapMessageInfoCollection = imapClient.ListMessages(item.folder.Name);
                 }
                 catch (Exception ex)
                 {
@@ -299,14 +299,14 @@ namespace ObriTia
                         MapiMessage destMessageToMapi = null;
                         try
                         {
-                            sourceMessageImapx = mOH57EumwQ.FetchMessage(message.UniqueId);
+                            sourceMessageImapx = imapClient.FetchMessage(message.UniqueId);
                             destMessageToMapi = MapiMessage.FromMailMessage(sourceMessageImapx);
                         }
                         catch (Exception ex)
                         {
                             Invoke(new MethodInvoker(new ErrorReporter { error = ex, form = this }.ShowError));
                         }
-                        if (r4iDrkyiDg)
+                        if (stopRequested)
                         {
                             break;
                         }
@@ -320,35 +320,35 @@ namespace ObriTia
                         {
                             try
                             {
-                                if (xJ95T0S3Dg == "pst")
+                                if (exportFormat == "pst")
                                 {
-                                    vfEDDmnvLE.AddMessage(destMessageToMapi);
+                                    pstFolder.AddMessage(destMessageToMapi);
                                 }
-                                else if (xJ95T0S3Dg == "eml")
+                                else if (exportFormat == "eml")
                                 {
                                     destMessageToMapi.Save((text + "\\" + num2 + ".eml"), Aspose.Email.SaveOptions.DefaultEml);
                                 }
-                                else if (xJ95T0S3Dg == "msg")
+                                else if (exportFormat == "msg")
                                 {
                                     destMessageToMapi.Save((text + "\\" + num2 + ".msg"), Aspose.Email.SaveOptions.DefaultMsg);
                                 }
-                                else if (xJ95T0S3Dg == "emlx")
+                                else if (exportFormat == "emlx")
                                 {
                                     destMessageToMapi.Save((text + "\\" + num2 + ".emlx"), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.EmlxFormat));
                                 }
-                                else if (xJ95T0S3Dg == "html")
+                                else if (exportFormat == "html")
                                 {
                                     destMessageToMapi.Save((text + "\\" + num2 + ".html"), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
                                 }
-                                else if (xJ95T0S3Dg == "mhtml")
+                                else if (exportFormat == "mhtml")
                                 {
                                     destMessageToMapi.Save((text + "\\" + num2 + ".mhtml"), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.MHtmlFormat));
                                 }
-                                else if (xJ95T0S3Dg == "pdf")
+                                else if (exportFormat == "pdf")
                                 {
                                     pdfCreator.CreatePDFFromHTMLFile(destMessageToMapi, text + "\\" + num2 + ".pdf");
                                 }
-                                else if (xJ95T0S3Dg == "txt")
+                                else if (exportFormat == "txt")
                                 {
                                 }
                                 else
@@ -402,7 +402,7 @@ namespace ObriTia
                     }
                 }
 
-                if (xJ95T0S3Dg == "mbox")
+                if (exportFormat == "mbox")
                 {
                     try
                     {
@@ -415,7 +415,7 @@ namespace ObriTia
                 }
             }
 
-            if (xJ95T0S3Dg == "pst")
+            if (exportFormat == "pst")
             {
                 ReleaseStore();
             }
@@ -424,7 +424,7 @@ namespace ObriTia
             {
                 this.Invoke((MethodInvoker)delegate
                 {
-                    Shell.Open(MEg5NObg4n);
+                    Shell.Open(destinationPath);
                     wizard.ClickNext();
                     buttonNext.Text = "Start";
                     labelProgress.Text = "Completed.";
@@ -434,7 +434,7 @@ namespace ObriTia
             }
             else
             {
-                Shell.Open(MEg5NObg4n);
+                Shell.Open(destinationPath);
                 wizard.ClickNext();
                 buttonNext.Text = "Start";
                 labelProgress.Text = "Completed.";
@@ -468,18 +468,18 @@ namespace ObriTia
 
         private void RegisterCertificateValidation()
         {
-            if (Eb1DI2Gqs6 == null)
+            if (certificateValidationCallback == null)
             {
-                Eb1DI2Gqs6 = new RemoteCertificateValidationCallback(ValidateServerCertificate);
+                certificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
             }
-            ServicePointManager.ServerCertificateValidationCallback = Eb1DI2Gqs6;
+            ServicePointManager.ServerCertificateValidationCallback = certificateValidationCallback;
         }
 
         private void AddSubFolders(TreeNode parentNode, Imap.ImapFolderInfo parentFolder, object state)
         {
             try
             {
-                Imap.ImapFolderInfoCollection imapFolderInfoCollection = mOH57EumwQ.ListFolders(parentFolder.Name);
+                Imap.ImapFolderInfoCollection imapFolderInfoCollection = imapClient.ListFolders(parentFolder.Name);
                 foreach (Imap.ImapFolderInfo item in imapFolderInfoCollection)
                 {
                     try

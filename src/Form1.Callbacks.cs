@@ -99,14 +99,14 @@ namespace ObriTia
             {
                 // Set before ClickNext so the page-change logic can see that folders are being
                 // loaded.
-                form.LRp5Q7Hic6 = true;
+                form.loadingFolders = true;
                 form.wizard.ClickNext();
                 // 15 is the image index for the root node only; each folder node gets its own
                 // index from GetFolderImageIndex.
                 int imgid = 15;
                 form.userMailBoxFolder = new List<UserMailBoxFolder>();
                 TreeNode rootnode = form.treeViewFolders.Nodes.Add(form.textBoxEmail.Text, form.textBoxEmail.Text, imgid, imgid);
-                ImapFolderInfoCollection imapfoldersx = form.mOH57EumwQ.ListFolders();
+                ImapFolderInfoCollection imapfoldersx = form.imapClient.ListFolders();
                 foreach (ImapFolderInfo item in imapfoldersx)
                 {
                     string itemf = item.Name;

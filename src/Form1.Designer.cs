@@ -14,7 +14,7 @@ namespace ObriTia
     {
         private void InitializeComponent()
         {
-            this.dsE5Ldxjnr = UpdateControlCall;
+            this.setControlText = UpdateControlCall;
             this.menuStrip1 = new MenuStrip();
             this.fileToolStripMenuItem = new ToolStripMenuItem();
             this.exitToolStripMenuItem = new ToolStripMenuItem();
@@ -287,24 +287,24 @@ namespace ObriTia
         private Button buttonNext;
 
         // State of the wizard, the sign-in, the licence and the backup run.
-        private bool ukJDahVy7E, LRp5Q7Hic6, r4iDrkyiDg;
-        private int b3l5tFpwXY;
-        private string xJ95T0S3Dg, B9N5xqr2Gd, K7C5kMNcI6, ouL529jsdT, Yjt5wmX7HB, vZy5FPLRNB, ehA5CpyLAi, dnD5s6irBf, eaY5pBV2cJ;
+        private bool connected, loadingFolders, stopRequested;
+        private int wizardStep;
+        private string exportFormat, B9N5xqr2Gd, K7C5kMNcI6, ouL529jsdT, Yjt5wmX7HB, vZy5FPLRNB, ehA5CpyLAi, dnD5s6irBf, imapPassword;
         private string usertype, username, exchange_version, domain_name, foldername, errormessage;
-        private string Y4V5UQMO1Q, Lw35Z6M3Ek, LXm5iXiceh, P7H5EfMpiy, xY05zq2E1P, jNFDl6E0LR, PqyDnyZNNS, MEg5NObg4n;
+        private string imapSecurity, imapServer, imapPort, P7H5EfMpiy, xY05zq2E1P, jNFDl6E0LR, PqyDnyZNNS, destinationPath;
         private Lisense lc;
         private Product XOW5yrT1mB;
         private List<UserMailBoxFolder> userMailBoxFolder;
         private List<UserMailBox> userMailBox;
         private List<char> TP65jpao0d;
         private List<string> MailBoxList;
-        private ImapClient mOH57EumwQ;
-        private List<ExportDataOption> amPDm491DK;
-        private ImapFolderInfoCollection vve5MCmDJD;
-        private FolderInfo vfEDDmnvLE;
-        private PersonalStorage F0jD5fCfN9;
-        private RemoteCertificateValidationCallback Eb1DI2Gqs6;
-        private System.Threading.Timer xQM5hZ10jN;
-        private SetControlTextCallback dsE5Ldxjnr;
+        private ImapClient imapClient;
+        private List<ExportDataOption> exportOptions;
+        private ImapFolderInfoCollection imapFolders;
+        private FolderInfo pstFolder;
+        private PersonalStorage pstStore;
+        private RemoteCertificateValidationCallback certificateValidationCallback;
+        private System.Threading.Timer cpuMonitorTimer;
+        private SetControlTextCallback setControlText;
     }
 }

@@ -16,9 +16,9 @@ namespace ObriTia
         /// </summary>
         public FolderInfo AddFolder(string folderPath, string FolderType)
         {
-            if (this.F0jD5fCfN9 != null)
+            if (this.pstStore != null)
             {
-                FolderInfo folderInfo = this.F0jD5fCfN9.RootFolder;
+                FolderInfo folderInfo = this.pstStore.RootFolder;
                 // Only the platform separator splits the path. Empty segments from leading,
                 // trailing or doubled separators are skipped below.
                 string[] array = folderPath.Split(new char[]
@@ -68,7 +68,7 @@ namespace ObriTia
                 for (int i = 0; i < array2.Length; i++)
                 {
                     string text = array2[i];
-                    if (!string.IsNullOrEmpty(text) && this.F0jD5fCfN9 != null)
+                    if (!string.IsNullOrEmpty(text) && this.pstStore != null)
                     {
                         try
                         {
@@ -153,27 +153,27 @@ namespace ObriTia
             // An existing file with the same stamped name is opened rather than overwritten.
             if (!File.Exists(text))
             {
-                this.F0jD5fCfN9 = PersonalStorage.Create(text, FileFormatVersion.Unicode);
+                this.pstStore = PersonalStorage.Create(text, FileFormatVersion.Unicode);
             }
             else
             {
-                this.F0jD5fCfN9 = PersonalStorage.FromFile(text, true);
+                this.pstStore = PersonalStorage.FromFile(text, true);
             }
             // With an empty store name, the display name and standard folders are left untouched.
             if (PSTStoreName != "")
             {
-                this.F0jD5fCfN9.Store.ChangeDisplayName(PSTStoreName);
+                this.pstStore.Store.ChangeDisplayName(PSTStoreName);
                 // The first exception stops the remaining folder creations, while the store stays
                 // open.
                 try
                 {
-                    this.F0jD5fCfN9.CreatePredefinedFolder("Sent Items", StandardIpmFolder.Appointments);
-                    this.F0jD5fCfN9.CreatePredefinedFolder("OUTBOX", StandardIpmFolder.Contacts);
-                    this.F0jD5fCfN9.CreatePredefinedFolder("Deleted Items", StandardIpmFolder.Tasks);
-                    this.F0jD5fCfN9.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
-                    this.F0jD5fCfN9.CreatePredefinedFolder("Contact Emails AutoComplete Cache", StandardIpmFolder.Outbox);
-                    this.F0jD5fCfN9.CreatePredefinedFolder("Conversation Action Settings", StandardIpmFolder.SentItems);
-                    this.F0jD5fCfN9.CreatePredefinedFolder("Calendar", StandardIpmFolder.Journal);
+                    this.pstStore.CreatePredefinedFolder("Sent Items", StandardIpmFolder.Appointments);
+                    this.pstStore.CreatePredefinedFolder("OUTBOX", StandardIpmFolder.Contacts);
+                    this.pstStore.CreatePredefinedFolder("Deleted Items", StandardIpmFolder.Tasks);
+                    this.pstStore.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
+                    this.pstStore.CreatePredefinedFolder("Contact Emails AutoComplete Cache", StandardIpmFolder.Outbox);
+                    this.pstStore.CreatePredefinedFolder("Conversation Action Settings", StandardIpmFolder.SentItems);
+                    this.pstStore.CreatePredefinedFolder("Calendar", StandardIpmFolder.Journal);
                 }
                 catch
                 {
@@ -189,7 +189,7 @@ namespace ObriTia
         {
             try
             {
-                this.F0jD5fCfN9.Dispose();
+                this.pstStore.Dispose();
             }
             catch
             {

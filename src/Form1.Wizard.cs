@@ -150,7 +150,7 @@ namespace ObriTia
         /// </summary>
         private void buttonNext_Click(object sender, EventArgs e)
         {
-            if (b3l5tFpwXY == 0)
+            if (wizardStep == 0)
             {
                 buttonConnect_Click(null, null);
             }
@@ -169,7 +169,7 @@ namespace ObriTia
         {
             // On the first page there is nothing to go back to, so the Back button is disabled
             // instead.
-            if (b3l5tFpwXY > 0)
+            if (wizardStep > 0)
             {
                 wizard.ClickBack();
             }
@@ -196,8 +196,8 @@ namespace ObriTia
             // On Cancel the previously chosen path and its label stay unchanged.
             if (r == DialogResult.OK)
             {
-                MEg5NObg4n = folderBrowserDialog1.SelectedPath;
-                textBoxDestination.Text = MEg5NObg4n;
+                destinationPath = folderBrowserDialog1.SelectedPath;
+                textBoxDestination.Text = destinationPath;
             }
 
         }
@@ -208,32 +208,32 @@ namespace ObriTia
         /// </summary>
         private void radioButtonFormat1_CheckedChanged(object sender, EventArgs e)
         {
-            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6172);
+            exportFormat = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6172);
         }
 
         private void radioButtonFormat2_CheckedChanged(object sender, EventArgs e)
         {
-            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16204);
+            exportFormat = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16204);
         }
 
         private void radioButtonFormat3_CheckedChanged(object sender, EventArgs e)
         {
-            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16228);
+            exportFormat = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16228);
         }
 
         private void radioButtonFormat6_CheckedChanged(object sender, EventArgs e)
         {
-            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16240);
+            exportFormat = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16240);
         }
 
         private void radioButtonFormat5_CheckedChanged(object sender, EventArgs e)
         {
-            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16250);
+            exportFormat = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16250);
         }
 
         private void radioButtonFormat4_CheckedChanged(object sender, EventArgs e)
         {
-            xJ95T0S3Dg = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16296);
+            exportFormat = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16296);
         }
 
         private void buttonConnect_Click(object sender, EventArgs e)
@@ -290,11 +290,11 @@ namespace ObriTia
 
             Cursor = Cursors.Default;
 
-            if (connecting_thread)
+            if (Connected)
             {
                 labelConnection.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17554);
 
-                b3l5tFpwXY = 1;
+                wizardStep = 1;
 
                 buttonBack.Enabled = true;
 
@@ -343,7 +343,7 @@ namespace ObriTia
                 return;
             }
 
-            LRp5Q7Hic6 = true;
+            loadingFolders = true;
             wizard.ClickNext();
 
             int imageIndex = 15;
@@ -351,7 +351,7 @@ namespace ObriTia
             // The root node uses the login name as both key and text, with image 15.
             TreeNode rootNode = treeViewFolders.Nodes.Add(textBoxEmail.Text, textBoxEmail.Text, imageIndex, imageIndex);
 
-            ImapFolderInfoCollection folderInfos = mOH57EumwQ.ListFolders();
+            ImapFolderInfoCollection folderInfos = imapClient.ListFolders();
             foreach (ImapFolderInfo folderInfo in folderInfos)
             {
                 string folderName = folderInfo.Name;
@@ -394,14 +394,14 @@ namespace ObriTia
         void Connection(string loginname, string enteredpassword, string enteredsecurity, string enteredserver, string enteredport)
         {
             username = loginname;
-            eaY5pBV2cJ = enteredpassword;
-            Y4V5UQMO1Q = enteredsecurity;
-            Lw35Z6M3Ek = enteredserver;
-            LXm5iXiceh = enteredport;
+            imapPassword = enteredpassword;
+            imapSecurity = enteredsecurity;
+            imapServer = enteredserver;
+            imapPort = enteredport;
 
             // Both must be reset before the worker starts. A stale error text from a failed
             // earlier attempt would end the wait loop at once.
-            connecting_thread = false;
+            Connected = false;
             errormessage = "";
 
             Thread workerThread = new Thread(Do_Connection);
@@ -410,7 +410,7 @@ namespace ObriTia
             // The worker reports back through Invoke, which blocks until the UI thread runs the
             // delegate. Pumping messages here is what lets those calls finish. The loop ends only
             // when the connected flag turns true or an error text appears.
-            while (connecting_thread == false)
+            while (Connected == false)
             {
                 Application.DoEvents();
                 Thread.Sleep(100);
@@ -425,11 +425,11 @@ namespace ObriTia
         {
             try
             {
-                if (mOH57EumwQ != null)
-                    mOH57EumwQ.Dispose();
-                mOH57EumwQ = null;
+                if (imapClient != null)
+                    imapClient.Dispose();
+                imapClient = null;
 
-                connecting_thread = Login(username, eaY5pBV2cJ, Lw35Z6M3Ek, Y4V5UQMO1Q, LXm5iXiceh);
+                Connected = Login(username, imapPassword, imapServer, imapSecurity, imapPort);
             }
             catch
             {
@@ -444,39 +444,39 @@ namespace ObriTia
         /// </summary>
         bool Login(string username, string emailpassword, string server, string security, string port)
         {
-            connecting_thread = false;
+            Connected = false;
 
             try
             {
-                mOH57EumwQ = new ImapClient();
-                mOH57EumwQ.Host = server;
-                mOH57EumwQ.Username = username;
-                mOH57EumwQ.Password = emailpassword;
-                mOH57EumwQ.Port = int.Parse(port);
+                imapClient = new ImapClient();
+                imapClient.Host = server;
+                imapClient.Username = username;
+                imapClient.Password = emailpassword;
+                imapClient.Port = int.Parse(port);
 
                 if (security == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1946))
                 {
-                    mOH57EumwQ.SecurityOptions = SecurityOptions.Auto;
+                    imapClient.SecurityOptions = SecurityOptions.Auto;
                 }
                 else if (security == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1958))
                 {
-                    mOH57EumwQ.SecurityOptions = SecurityOptions.None;
+                    imapClient.SecurityOptions = SecurityOptions.None;
                 }
                 else if (security == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1970))
                 {
-                    mOH57EumwQ.SecurityOptions = SecurityOptions.SSLAuto;
+                    imapClient.SecurityOptions = SecurityOptions.SSLAuto;
                 }
                 else if (security == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1988))
                 {
-                    mOH57EumwQ.SecurityOptions = SecurityOptions.SSLExplicit;
+                    imapClient.SecurityOptions = SecurityOptions.SSLExplicit;
                 }
                 else if (security == nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(2014))
                 {
-                    mOH57EumwQ.SecurityOptions = SecurityOptions.SSLImplicit;
+                    imapClient.SecurityOptions = SecurityOptions.SSLImplicit;
                 }
                 else
                 {
-                    mOH57EumwQ.SecurityOptions = SecurityOptions.Auto;
+                    imapClient.SecurityOptions = SecurityOptions.Auto;
                 }
 
 
@@ -496,13 +496,13 @@ namespace ObriTia
 
                     // Listing folders is the step that proves the login works. The connected flag
                     // is set only after it returns.
-                    vve5MCmDJD = mOH57EumwQ.ListFolders();
+                    imapFolders = imapClient.ListFolders();
 
                     if (server != nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6304) && server != nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17864))
                     {
-                        if (vve5MCmDJD.Count > 0)
+                        if (imapFolders.Count > 0)
                         {
-                            foreach (ImapFolderInfo folder in vve5MCmDJD)
+                            foreach (ImapFolderInfo folder in imapFolders)
                             {
                                 // The match ignores case, but the server's own spelling is kept.
                                 // If several folders match, the last one wins.
@@ -526,7 +526,7 @@ namespace ObriTia
                         labelStatus.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17924);
                     }
 
-                    connecting_thread = true;
+                    Connected = true;
 
                 }
                 catch (Exception ex)
@@ -547,7 +547,7 @@ namespace ObriTia
                         labelStatus.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
                     }
                     
-                    connecting_thread = false;
+                    Connected = false;
                 }
 
             }
@@ -567,16 +567,16 @@ namespace ObriTia
                     labelStatus.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(17992) + ex.Message;
                 }
 
-                connecting_thread = false;
+                Connected = false;
             }
 
-            return connecting_thread;
+            return Connected;
         }
 
         private void buttonStop_Click(object sender, EventArgs e)
         {
             // This only sets a flag. The stop takes effect wherever that flag is read.
-            r4iDrkyiDg = true;
+            stopRequested = true;
         }
 
         private void objectListViewExport_SelectionChanged(object sender, EventArgs e)
@@ -595,7 +595,7 @@ namespace ObriTia
             {
                 ExportDataOption exportDataOption = (ExportDataOption)selectedObject;
                 // The format is stored in lower case and shown upper case in the summary.
-                xJ95T0S3Dg = exportDataOption.ExportOption.ToLower();
+                exportFormat = exportDataOption.ExportOption.ToLower();
             }
         }
 
@@ -755,14 +755,14 @@ namespace ObriTia
         {
             buttonNext.Enabled = false;
             buttonBack.Enabled = false;
-            labelDestination.Text = MEg5NObg4n;
-            labelFormat.Text = xJ95T0S3Dg.ToUpper();
+            labelDestination.Text = destinationPath;
+            labelFormat.Text = exportFormat.ToUpper();
         }
 
         void FinishBackup()
         {
             // Opens the output folder in the shell before the wizard moves on to its last page.
-            Process.Start(MEg5NObg4n);
+            Process.Start(destinationPath);
             wizard.ClickNext();
             buttonNext.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16582);
             labelProgress.Text = nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(16598);

@@ -27,12 +27,12 @@ namespace ObriTia
     public partial class Form1 : Form
     {
         
-        public bool connecting_thread
+        public bool Connected
         {
-            get { return ukJDahVy7E; }
+            get { return connected; }
             set
             {
-                ukJDahVy7E = value;
+                connected = value;
             }
 
         }
@@ -40,7 +40,7 @@ namespace ObriTia
         public Form1()
         {
             i4B6XhFZpu05I8816G.j48HKywpRwYJQv2u7l.JshJ2sazHBGqW();
-            xJ95T0S3Dg = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6172);
+            exportFormat = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6172);
             B9N5xqr2Gd = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6182);
             K7C5kMNcI6 = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6194);
             ouL529jsdT = "";
@@ -53,7 +53,7 @@ namespace ObriTia
             vZy5FPLRNB = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6246);
             ehA5CpyLAi = "";
             dnD5s6irBf = "";
-            eaY5pBV2cJ = "";
+            imapPassword = "";
 
             userMailBoxFolder = new List<UserMailBoxFolder>();
             userMailBox = new List<UserMailBox>();
@@ -65,18 +65,18 @@ namespace ObriTia
             foldername = "";
             errormessage = "";
             MailBoxList = new List<string>();
-            mOH57EumwQ = new Aspose.Email.Clients.Imap.ImapClient();
-            Y4V5UQMO1Q = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1946);
+            imapClient = new Aspose.Email.Clients.Imap.ImapClient();
+            imapSecurity = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1946);
            
-                Lw35Z6M3Ek = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6304);
-            LXm5iXiceh = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1896);
+                imapServer = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6304);
+            imapPort = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1896);
             P7H5EfMpiy = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6336);
 
 
             xY05zq2E1P = "";
             jNFDl6E0LR = "";
             PqyDnyZNNS = "";
-            amPDm491DK = new List<ExportDataOption>();
+            exportOptions = new List<ExportDataOption>();
             InitializeComponent();
 
             
@@ -124,7 +124,7 @@ namespace ObriTia
             try
             {
 
-                xQM5hZ10jN = new System.Threading.Timer(new TimerCallback(CpuMonitor_Tick), null, 0, Timeout.Infinite);
+                cpuMonitorTimer = new System.Threading.Timer(new TimerCallback(CpuMonitor_Tick), null, 0, Timeout.Infinite);
             }
             catch (Exception ex)
             {
@@ -134,14 +134,14 @@ namespace ObriTia
         private void CpuMonitor_Tick(object state)
         {
 
-            int a = getCPUCOunter();
+            int a = GetCpuUsage();
 
-            dsE5Ldxjnr.Invoke(progressBarCpu, a.ToString());
-            dsE5Ldxjnr.Invoke(labelCpu, a.ToString() + XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6490));
+            setControlText.Invoke(progressBarCpu, a.ToString());
+            setControlText.Invoke(labelCpu, a.ToString() + XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6490));
             // The next reading starts only after this one, which takes a second.
-            xQM5hZ10jN.Change(0, Timeout.Infinite);
+            cpuMonitorTimer.Change(0, Timeout.Infinite);
         }
-        public int getCPUCOunter()
+        public int GetCpuUsage()
         {
             using (PerformanceCounter cpuCounter = new PerformanceCounter(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6496), XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6518), XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6554)))
             {
@@ -160,7 +160,7 @@ namespace ObriTia
                 try
                 {
 
-                    targetControl.Invoke(dsE5Ldxjnr, new object[] { targetControl, targetValue });
+                    targetControl.Invoke(setControlText, new object[] { targetControl, targetValue });
                 }
                 catch (Exception ex)
                 {
@@ -215,23 +215,23 @@ namespace ObriTia
             comboBoxProvider.SelectedIndex = comboboxid;
 
             ExportDataOption exportoption = new ExportDataOption();
-            exportoption.exportcheck = true; exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6570); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6580); amPDm491DK.Add(exportoption);
+            exportoption.exportcheck = true; exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6570); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6580); exportOptions.Add(exportoption);
             exportoption = new ExportDataOption();
-            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6626); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6636); amPDm491DK.Add(exportoption);
+            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6626); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6636); exportOptions.Add(exportoption);
             exportoption = new ExportDataOption();
-            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6700); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6712); amPDm491DK.Add(exportoption);
+            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6700); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6712); exportOptions.Add(exportoption);
             exportoption = new ExportDataOption();
-            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6768); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6778); amPDm491DK.Add(exportoption);
+            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6768); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6778); exportOptions.Add(exportoption);
             exportoption = new ExportDataOption();
-            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6832); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6844); amPDm491DK.Add(exportoption);
+            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6832); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6844); exportOptions.Add(exportoption);
 
             exportoption = new ExportDataOption();
-            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6892); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6906); amPDm491DK.Add(exportoption);
+            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6892); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6906); exportOptions.Add(exportoption);
             exportoption = new ExportDataOption();
-            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6956); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6966); amPDm491DK.Add(exportoption);
+            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6956); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6966); exportOptions.Add(exportoption);
             exportoption = new ExportDataOption();
-            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(7012); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(7024); amPDm491DK.Add(exportoption);
-            objectListViewExport.AddObjects(amPDm491DK);
+            exportoption.ExportOption = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(7012); exportoption.ExportDesc = XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(7024); exportOptions.Add(exportoption);
+            objectListViewExport.AddObjects(exportOptions);
             objectListViewExport.SelectedIndex = 0;
         }
 
@@ -619,13 +619,13 @@ namespace ObriTia
             if (currentpage == XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1276))
             {
                 buttonBack.Enabled = false;
-                if (connecting_thread == false)
+                if (Connected == false)
                     e.AllowPageChange = false;
                 else
                 {
 
 
-                    if (LRp5Q7Hic6)
+                    if (loadingFolders)
                     {
                         buttonNext.Enabled = true;
                         e.AllowPageChange = true;
@@ -667,7 +667,7 @@ namespace ObriTia
             }
             else if (currentpage == XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(4124))
             {
-                if (string.IsNullOrEmpty(MEg5NObg4n))
+                if (string.IsNullOrEmpty(destinationPath))
                 {
                     MessageBox.Show(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(10116), XOW5yrT1mB.pd_title);
                     e.AllowPageChange = false;
@@ -678,7 +678,7 @@ namespace ObriTia
 
                 }
 
-                if (!string.IsNullOrEmpty(MEg5NObg4n))
+                if (!string.IsNullOrEmpty(destinationPath))
                 {
                     this.buttonBack.Enabled = false;
                     BackgroundWorker worker = new BackgroundWorker();

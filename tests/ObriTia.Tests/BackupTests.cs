@@ -50,11 +50,11 @@ namespace ObriTia.Tests
                 list.Items[3].Checked = true;
                 Assert.Equal(new[] { "#6768" }, Checked(list));
                 Assert.Equal(3, list.SelectedIndex);
-                Assert.Equal("#6768", Field(form, "xJ95T0S3Dg"));
+                Assert.Equal("#6768", Field(form, "exportFormat"));
 
                 list.SelectedIndex = 5;
                 Assert.Equal(new[] { "#6892" }, Checked(list));
-                Assert.Equal("#6892", Field(form, "xJ95T0S3Dg"));
+                Assert.Equal("#6892", Field(form, "exportFormat"));
             });
             desktop.Close(form);
         }
