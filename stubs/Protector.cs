@@ -1,4 +1,4 @@
-// Stand-in for the code protector's runtime, which the first commit calls but does not hold.
+// Stand-in for the code protector's runtime, which the program calls but does not hold.
 // It hides nothing and decodes nothing: a hidden string stands as the placeholder "#" + its number,
 // so the same number always gives the same text.
 using System.IO;
