@@ -80,24 +80,23 @@ namespace ObriTia
 
         public string GetFormNumber()
         {
-            byte[] array = Guid.NewGuid().ToByteArray();
-            uint num = BitConverter.ToUInt32(array, 0) ^ BitConverter.ToUInt32(array, 4) ^ BitConverter.ToUInt32(array, 8) ^ BitConverter.ToUInt32(array, 12);
-            return num.ToString("0000000000");
+            byte[] bytes = Guid.NewGuid().ToByteArray();
+            uint number = BitConverter.ToUInt32(bytes, 0) ^ BitConverter.ToUInt32(bytes, 4) ^ BitConverter.ToUInt32(bytes, 8) ^ BitConverter.ToUInt32(bytes, 12);
+            return number.ToString("0000000000");
         }
 
-        public string GetReciepent(Aspose.Email.Mapi.MapiMessage message, Aspose.Email.Mapi.MapiRecipientType type)
+        public string GetRecipients(Aspose.Email.Mapi.MapiMessage message, Aspose.Email.Mapi.MapiRecipientType type)
         {
-            string text = "";
+            string recipients = "";
             try
             {
                 foreach (Aspose.Email.Mapi.MapiRecipient mapiRecipient in message.Recipients)
                 {
                     if (mapiRecipient.RecipientType == type)
                     {
-                        string text2 = text;
-                        text = string.Concat(new string[]
+                        recipients = string.Concat(new string[]
                         {
-                            text2,
+                            recipients,
                             mapiRecipient.DisplayName,
                             " <",
                             mapiRecipient.EmailAddress,
@@ -109,20 +108,19 @@ namespace ObriTia
             catch
             {
             }
-            return text;
+            return recipients;
         }
 
-        public string GetReciepent(Aspose.Email.MailAddressCollection address)
+        public string GetRecipients(Aspose.Email.MailAddressCollection address)
         {
-            string text = "";
+            string recipients = "";
             try
             {
                 foreach (Aspose.Email.MailAddress mailAddress in address)
                 {
-                    string text2 = text;
-                    text = string.Concat(new string[]
+                    recipients = string.Concat(new string[]
                     {
-                        text2,
+                        recipients,
                         mailAddress.DisplayName,
                         " <",
                         mailAddress.Address,
@@ -133,218 +131,166 @@ namespace ObriTia
             catch
             {
             }
-            return text;
+            return recipients;
         }
 
         public void CreatePDFFromHTMLFile(Aspose.Email.MailMessage message, string FileName)
         {
+            if (string.IsNullOrEmpty(this.tempPath))
+            {
+                this.tempPath = Path.GetTempPath();
+            }
+            string htmlPath = Path.Combine(this.tempPath, this.GetFormNumber() + ".html");
+            string header = "<div>";
             try
             {
-                if (string.IsNullOrEmpty(this.tempPath))
+                header = string.Concat(new string[]
                 {
-                    this.tempPath = Path.GetTempPath();
+                    header,
+                    "<strong> From:</strong> ",
+                    message.From.DisplayName,
+                    " <",
+                    message.From.Address,
+                    "> <br>",
+                    Environment.NewLine
+                });
+                header = string.Concat(new string[]
+                {
+                    header,
+                    "<strong> Date:</strong>",
+                    message.Date.ToString(),
+                    "<br>",
+                    Environment.NewLine
+                });
+                header += "<strong>To:</strong> " + this.GetRecipients(message.To) + "<br>" + Environment.NewLine;
+                if (!string.IsNullOrEmpty(this.GetRecipients(message.CC)))
+                {
+                    header += "<strong>CC:</strong> " + this.GetRecipients(message.CC) + "<br>" + Environment.NewLine;
                 }
-                string text = Path.Combine(this.tempPath, this.GetFormNumber() + ".html");
-                string text2 = "<div>";
+                if (!string.IsNullOrEmpty(this.GetRecipients(message.Bcc)))
+                {
+                    header += "<strong> Bcc:</strong> " + this.GetRecipients(message.Bcc) + "<br>" + Environment.NewLine;
+                }
+                header += "<strong>Subject:</strong> " + message.Subject + "<br>" + Environment.NewLine;
                 try
                 {
-                    string text3 = text2;
-                    text2 = string.Concat(new string[]
+                    if (message.Attachments != null && message.Attachments.Count > 0)
                     {
-                        text3,
-                        "<strong> From:</strong> ",
-                        message.From.DisplayName,
-                        " <",
-                        message.From.Address,
-                        "> <br>",
-                        Environment.NewLine
-                    });
-                    string text4 = text2;
-                    string[] array = new string[]
-                    {
-                        text4,
-                        "<strong> Date:</strong>",
-                        null,
-                        null,
-                        null
-                    };
-                    int num = 2;
-                    DateTime date = message.Date;
-                    array[num] = date.ToString();
-                    array[3] = "<br>";
-                    array[4] = Environment.NewLine;
-                    text2 = string.Concat(array);
-                    string text5 = text2;
-                    text2 = text5 + "<strong>To:</strong> " + this.GetReciepent(message.To) + "<br>" + Environment.NewLine;
-                    if (!string.IsNullOrEmpty(this.GetReciepent(message.CC)))
-                    {
-                        string text6 = text2;
-                        text2 = text6 + "<strong>CC:</strong> " + this.GetReciepent(message.CC) + "<br>" + Environment.NewLine;
-                    }
-                    if (!string.IsNullOrEmpty(this.GetReciepent(message.Bcc)))
-                    {
-                        string text7 = text2;
-                        text2 = text7 + "<strong> Bcc:</strong> " + this.GetReciepent(message.Bcc) + "<br>" + Environment.NewLine;
-                    }
-                    string text8 = text2;
-                    text2 = text8 + "<strong>Subject:</strong> " + message.Subject + "<br>" + Environment.NewLine;
-                    try
-                    {
-                        if (message.Attachments != null && message.Attachments.Count > 0)
+                        header += "<strong> Attachments: </strong>";
+                        foreach (Aspose.Email.Attachment attachment in message.Attachments)
                         {
-                            text2 += "<strong> Attachments: </strong>";
-                            foreach (Aspose.Email.Attachment attachment in message.Attachments)
-                            {
-                                text2 = text2 + attachment.Name + "</br>";
-                                string path = Path.Combine(this.tempPath, Path.GetFileName(attachment.Name));
-                                attachment.Save(path);
-                            }
-                            text2 = text2 + "<br>" + Environment.NewLine;
+                            header = header + attachment.Name + "</br>";
+                            string path = Path.Combine(this.tempPath, Path.GetFileName(attachment.Name));
+                            attachment.Save(path);
                         }
+                        header = header + "<br>" + Environment.NewLine;
                     }
-                    catch
-                    {
-                    }
-                    text2 = text2 + "<br>" + Environment.NewLine;
                 }
                 catch
                 {
                 }
-                text2 += "</div>";
-                text2 = text2 + Environment.NewLine;
-                try
-                {
-                    message.Save(text, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
-                    string contents = text2 + Environment.NewLine + File.ReadAllText(text);
-                    File.WriteAllText(text, contents);
-                }
-                catch
-                {
-                    throw;
-                }
-                string text9 = Path.Combine(Directory.GetCurrentDirectory(), "wkhtmltopdf.exe");
-                using (Process process = Process.Start(new ProcessStartInfo
-                {
-                    FileName = text9,
-                    UseShellExecute = false,
-                    CreateNoWindow = true,
-                    WindowStyle = ProcessWindowStyle.Hidden,
-                    Arguments = "\"" + text + "\" \"" + FileName + "\""
-                }))
-                {
-                    process.WaitForExit();
-                }
-                File.Delete(text);
+                header = header + "<br>" + Environment.NewLine;
             }
-            catch (Exception)
+            catch
             {
-                throw;
             }
+            header += "</div>";
+            header = header + Environment.NewLine;
+            message.Save(htmlPath, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
+            string contents = header + Environment.NewLine + File.ReadAllText(htmlPath);
+            File.WriteAllText(htmlPath, contents);
+            string converterPath = Path.Combine(Directory.GetCurrentDirectory(), "wkhtmltopdf.exe");
+            using (Process process = Process.Start(new ProcessStartInfo
+            {
+                FileName = converterPath,
+                UseShellExecute = false,
+                CreateNoWindow = true,
+                WindowStyle = ProcessWindowStyle.Hidden,
+                Arguments = "\"" + htmlPath + "\" \"" + FileName + "\""
+            }))
+            {
+                process.WaitForExit();
+            }
+            File.Delete(htmlPath);
         }
 
         public void CreatePDFFromHTMLFile(Aspose.Email.Mapi.MapiMessage message, string FileName)
         {
+            if (string.IsNullOrEmpty(this.tempPath))
+            {
+                this.tempPath = Path.GetTempPath();
+            }
+            string htmlPath = Path.Combine(this.tempPath, this.GetFormNumber() + ".html");
+            string header = "<div>";
             try
             {
-                if (string.IsNullOrEmpty(this.tempPath))
+                header = string.Concat(new string[]
                 {
-                    this.tempPath = Path.GetTempPath();
+                    header,
+                    "<strong> From:</strong> ",
+                    message.SenderName,
+                    " <",
+                    message.SenderEmailAddress,
+                    "> <br>",
+                    Environment.NewLine
+                });
+                header = string.Concat(new string[]
+                {
+                    header,
+                    "<strong> Date:</strong>",
+                    message.DeliveryTime.ToString(),
+                    "<br>",
+                    Environment.NewLine
+                });
+                header += "<strong>To:</strong> " + this.GetRecipients(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_TO) + "<br>" + Environment.NewLine;
+                if (!string.IsNullOrEmpty(this.GetRecipients(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_CC)))
+                {
+                    header += "<strong>CC:</strong> " + this.GetRecipients(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_CC) + "<br>" + Environment.NewLine;
                 }
-                string text = Path.Combine(this.tempPath, this.GetFormNumber() + ".html");
-                string text2 = "<div>";
+                if (!string.IsNullOrEmpty(this.GetRecipients(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_BCC)))
+                {
+                    header += "<strong> Bcc:</strong> " + this.GetRecipients(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_BCC) + "<br>" + Environment.NewLine;
+                }
+                header += "<strong>Subject:</strong> " + message.Subject + "<br>" + Environment.NewLine;
                 try
                 {
-                    string text3 = text2;
-                    text2 = string.Concat(new string[]
+                    if (message.Attachments != null && message.Attachments.Count > 0)
                     {
-                        text3,
-                        "<strong> From:</strong> ",
-                        message.SenderName,
-                        " <",
-                        message.SenderEmailAddress,
-                        "> <br>",
-                        Environment.NewLine
-                    });
-                    string text4 = text2;
-                    string[] array = new string[]
-                    {
-                        text4,
-                        "<strong> Date:</strong>",
-                        null,
-                        null,
-                        null
-                    };
-                    int num = 2;
-                    DateTime deliveryTime = message.DeliveryTime;
-                    array[num] = deliveryTime.ToString();
-                    array[3] = "<br>";
-                    array[4] = Environment.NewLine;
-                    text2 = string.Concat(array);
-                    string text5 = text2;
-                    text2 = text5 + "<strong>To:</strong> " + this.GetReciepent(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_TO) + "<br>" + Environment.NewLine;
-                    if (!string.IsNullOrEmpty(this.GetReciepent(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_CC)))
-                    {
-                        string text6 = text2;
-                        text2 = text6 + "<strong>CC:</strong> " + this.GetReciepent(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_CC) + "<br>" + Environment.NewLine;
-                    }
-                    if (!string.IsNullOrEmpty(this.GetReciepent(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_BCC)))
-                    {
-                        string text7 = text2;
-                        text2 = text7 + "<strong> Bcc:</strong> " + this.GetReciepent(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_BCC) + "<br>" + Environment.NewLine;
-                    }
-                    string text8 = text2;
-                    text2 = text8 + "<strong>Subject:</strong> " + message.Subject + "<br>" + Environment.NewLine;
-                    try
-                    {
-                        if (message.Attachments != null && message.Attachments.Count > 0)
+                        header += "<strong> Attachments: </strong>";
+                        foreach (Aspose.Email.Mapi.MapiAttachment mapiAttachment in message.Attachments)
                         {
-                            text2 += "<strong> Attachments: </strong>";
-                            foreach (Aspose.Email.Mapi.MapiAttachment mapiAttachment in message.Attachments)
-                            {
-                                text2 = text2 + mapiAttachment.FileName + "</br>";
-                                string path = Path.Combine(this.tempPath, Path.GetFileName(mapiAttachment.FileName));
-                                mapiAttachment.Save(path);
-                            }
-                            text2 = text2 + "<br>" + Environment.NewLine;
+                            header = header + mapiAttachment.FileName + "</br>";
+                            string path = Path.Combine(this.tempPath, Path.GetFileName(mapiAttachment.FileName));
+                            mapiAttachment.Save(path);
                         }
+                        header = header + "<br>" + Environment.NewLine;
                     }
-                    catch
-                    {
-                    }
-                    text2 = text2 + "</div> <div id=\"email-message-container\" style=\"height: auto; width: auto; padding: 20px 0px 20px 0px; margin:0px;\">" + Environment.NewLine;
                 }
                 catch
                 {
                 }
-                text2 = text2 + Environment.NewLine;
-                try
-                {
-                    message.Save(text, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
-                    string contents = text2 + Environment.NewLine + File.ReadAllText(text) + "</div>";
-                    File.WriteAllText(text, contents);
-                }
-                catch
-                {
-                    throw;
-                }
-                string text9 = Path.Combine(Directory.GetCurrentDirectory(), "wkhtmltopdf.exe");
-                using (Process process = Process.Start(new ProcessStartInfo
-                {
-                    FileName = text9,
-                    UseShellExecute = false,
-                    CreateNoWindow = true,
-                    WindowStyle = ProcessWindowStyle.Hidden,
-                    Arguments = "\"" + text + "\" \"" + FileName + "\""
-                }))
-                {
-                    process.WaitForExit();
-                }
-                File.Delete(text);
+                header = header + "</div> <div id=\"email-message-container\" style=\"height: auto; width: auto; padding: 20px 0px 20px 0px; margin:0px;\">" + Environment.NewLine;
             }
-            catch (Exception)
+            catch
             {
-                throw;
             }
+            header = header + Environment.NewLine;
+            message.Save(htmlPath, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
+            string contents = header + Environment.NewLine + File.ReadAllText(htmlPath) + "</div>";
+            File.WriteAllText(htmlPath, contents);
+            string converterPath = Path.Combine(Directory.GetCurrentDirectory(), "wkhtmltopdf.exe");
+            using (Process process = Process.Start(new ProcessStartInfo
+            {
+                FileName = converterPath,
+                UseShellExecute = false,
+                CreateNoWindow = true,
+                WindowStyle = ProcessWindowStyle.Hidden,
+                Arguments = "\"" + htmlPath + "\" \"" + FileName + "\""
+            }))
+            {
+                process.WaitForExit();
+            }
+            File.Delete(htmlPath);
         }
     }
 }
