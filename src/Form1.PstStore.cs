@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -21,7 +20,7 @@ namespace ObriTia
                 FolderInfo folderInfo = this.pstStore.RootFolder;
                 // Only the platform separator splits the path. Empty segments from leading,
                 // trailing or doubled separators are skipped below.
-                string[] array = folderPath.Split(new char[]
+                string[] segments = folderPath.Split(new char[]
                 {
                     Path.DirectorySeparatorChar
                 });
@@ -64,54 +63,52 @@ namespace ObriTia
                         }
                     }
                 }
-                string[] array2 = array;
-                for (int i = 0; i < array2.Length; i++)
+                for (int i = 0; i < segments.Length; i++)
                 {
-                    string text = array2[i];
-                    if (!string.IsNullOrEmpty(text) && this.pstStore != null)
+                    string segment = segments[i];
+                    if (!string.IsNullOrEmpty(segment) && this.pstStore != null)
                     {
                         try
                         {
-                            IEnumerable<FolderInfo> enumerable = folderInfo.EnumerateFolders();
-                            bool flag = false;
+                            bool found = false;
                             // There is no break, so if several subfolders match, the last one
                             // enumerated wins.
-                            foreach (FolderInfo current in enumerable)
+                            foreach (FolderInfo subFolder in folderInfo.EnumerateFolders())
                             {
-                                if (current.DisplayName.ToLower() == text.ToLower())
+                                if (subFolder.DisplayName.ToLower() == segment.ToLower())
                                 {
-                                    flag = true;
-                                    folderInfo = current;
+                                    found = true;
+                                    folderInfo = subFolder;
                                 }
                             }
-                            if (!flag)
+                            if (!found)
                             {
                                 // The type is resolved from the segment name only when it is
                                 // empty. Once set, it stays for every later missing segment in the
                                 // same call.
                                 if (FolderType == "")
                                 {
-                                    if (text == "Inbox")
+                                    if (segment == "Inbox")
                                     {
                                         FolderType = "none";
                                     }
-                                    else if (text == "OUTBOX")
+                                    else if (segment == "OUTBOX")
                                     {
                                         FolderType = "Contact Emails AutoComplete Cache";
                                     }
-                                    else if (text == "Sent Items")
+                                    else if (segment == "Sent Items")
                                     {
                                         FolderType = "Calendar";
                                     }
-                                    else if (text == "Deleted Items")
+                                    else if (segment == "Deleted Items")
                                     {
                                         FolderType = "Suggested Contacts";
                                     }
-                                    else if (text == "Contacts")
+                                    else if (segment == "Contacts")
                                     {
                                         FolderType = "Contacts";
                                     }
-                                    else if (text == "Sent Mail")
+                                    else if (segment == "Sent Mail")
                                     {
                                         FolderType = "Conversation Action Settings";
                                     }
@@ -120,7 +117,7 @@ namespace ObriTia
                                         FolderType = "none";
                                     }
                                 }
-                                folderInfo = folderInfo.AddSubFolder(text, FolderType);
+                                folderInfo = folderInfo.AddSubFolder(segment, FolderType);
                             }
                             continue;
                         }
@@ -139,25 +136,22 @@ namespace ObriTia
 
         public void CreatePST(string Path, string PSTStoreName)
         {
-            string text = Path + @"\" + PSTStoreName + @".pst";
-            string sDate;
             // The stamp is the current local time in the current culture's format, with only ':',
             // '\', '/' and spaces removed. Other culture separators stay in the file name.
-            DateTime now = DateTime.Now;
-            sDate = now.ToString();
+            string sDate = DateTime.Now.ToString();
             sDate = sDate.Replace(":", "");
             sDate = sDate.Replace(@"\", "");
-            sDate  = sDate.Replace("/", "");
-            sDate  = sDate.Replace(" ", "");
-            text = Path + @"\" + PSTStoreName + "_"+ sDate + @".pst";
+            sDate = sDate.Replace("/", "");
+            sDate = sDate.Replace(" ", "");
+            string pstPath = Path + @"\" + PSTStoreName + "_" + sDate + @".pst";
             // An existing file with the same stamped name is opened rather than overwritten.
-            if (!File.Exists(text))
+            if (!File.Exists(pstPath))
             {
-                this.pstStore = PersonalStorage.Create(text, FileFormatVersion.Unicode);
+                this.pstStore = PersonalStorage.Create(pstPath, FileFormatVersion.Unicode);
             }
             else
             {
-                this.pstStore = PersonalStorage.FromFile(text, true);
+                this.pstStore = PersonalStorage.FromFile(pstPath, true);
             }
             // With an empty store name, the display name and standard folders are left untouched.
             if (PSTStoreName != "")
