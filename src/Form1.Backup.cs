@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Net;
 using System.Net.Security;
 using System.Net.Mail;
-using System.Linq;
 using System.Text.RegularExpressions;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Mbox;
@@ -41,7 +40,7 @@ namespace ObriTia
             {
                 CreatePST(destinationPath, username);
             }
-            string text = destinationPath;
+            string outputFolder = destinationPath;
             MboxrdStorageWriter mboxrdStorageWriter = null;
             foreach (UserMailBoxFolder item in userMailBoxFolder)
             {
@@ -57,13 +56,10 @@ namespace ObriTia
                 var folderPath = item.FolderNode.FullPath;
                 folderPath = folderPath.Replace(username, "");
                 folderPath = folderPath.Replace(@"/", @"\");
-                folderPath = folderPath.Replace(@"/", @"\");
-                folderPath = folderPath.Replace(@"/", @"\");
                 folderPath = folderPath.Replace(@"[Gmail]\", @"/");
                 folderPath = folderPath.Replace("(Gmail)", @"/");
                 Regex r = new Regex(@"[\[\]\{\}\(\)\|\#\.\:]");
-                var actualoutput = r.Replace(folderPath, "");
-                folderPath = actualoutput;
+                folderPath = r.Replace(folderPath, "");
 
                 if (exportFormat == "pst")
                 {
@@ -71,170 +67,170 @@ namespace ObriTia
                 }
                 else if (exportFormat == "eml")
                 {
-                    text = destinationPath;
+                    outputFolder = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
                         folderPath = folderPath.Replace("]", "");
                         folderPath = folderPath.Replace(".mbox", "");
-                        var arraySplit = folderPath.Split(Path.DirectorySeparatorChar);
-                        foreach (var array in arraySplit)
+                        var pathParts = folderPath.Split(Path.DirectorySeparatorChar);
+                        foreach (var part in pathParts)
                         {
-                            if (!string.IsNullOrEmpty(array))
-                                text = Path.Combine(text, array);
+                            if (!string.IsNullOrEmpty(part))
+                                outputFolder = Path.Combine(outputFolder, part);
                         }
                     }
 
-                    if (!Directory.Exists(text))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(text);
+                        Directory.CreateDirectory(outputFolder);
                     }
                 }
                 else if (exportFormat == "msg")
                 {
-                    text = destinationPath;
+                    outputFolder = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
                         folderPath = folderPath.Replace("]", "");
                         folderPath = folderPath.Replace(".mbox", "");
-                        var arraySplit = folderPath.Split(Path.DirectorySeparatorChar);
-                        foreach (var array in arraySplit)
+                        var pathParts = folderPath.Split(Path.DirectorySeparatorChar);
+                        foreach (var part in pathParts)
                         {
-                            if (!string.IsNullOrEmpty(array))
-                                text = Path.Combine(text, array);
+                            if (!string.IsNullOrEmpty(part))
+                                outputFolder = Path.Combine(outputFolder, part);
                         }
                     }
 
-                    if (!Directory.Exists(text))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(text);
+                        Directory.CreateDirectory(outputFolder);
                     }
                 }
                 else if (exportFormat == "emlx")
                 {
-                    text = destinationPath;
+                    outputFolder = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
                         folderPath = folderPath.Replace("]", "");
                         folderPath = folderPath.Replace(".mbox", "");
-                        var arraySplit = folderPath.Split(Path.DirectorySeparatorChar);
-                        foreach (var array in arraySplit)
+                        var pathParts = folderPath.Split(Path.DirectorySeparatorChar);
+                        foreach (var part in pathParts)
                         {
-                            if (!string.IsNullOrEmpty(array))
-                                text = Path.Combine(text, array);
+                            if (!string.IsNullOrEmpty(part))
+                                outputFolder = Path.Combine(outputFolder, part);
                         }
                     }
 
-                    if (!Directory.Exists(text))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(text);
+                        Directory.CreateDirectory(outputFolder);
                     }
                 }
                 else if (exportFormat == "html")
                 {
-                    text = destinationPath;
+                    outputFolder = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
                         folderPath = folderPath.Replace("]", "");
                         folderPath = folderPath.Replace(".mbox", "");
-                        var arraySplit = folderPath.Split(Path.DirectorySeparatorChar);
-                        foreach (var array in arraySplit)
+                        var pathParts = folderPath.Split(Path.DirectorySeparatorChar);
+                        foreach (var part in pathParts)
                         {
-                            if (!string.IsNullOrEmpty(array))
-                                text = Path.Combine(text, array);
+                            if (!string.IsNullOrEmpty(part))
+                                outputFolder = Path.Combine(outputFolder, part);
                         }
                     }
 
-                    if (!Directory.Exists(text))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(text);
+                        Directory.CreateDirectory(outputFolder);
                     }
                 }
                 else if (exportFormat == "mhtml")
                 {
-                    text = destinationPath;
+                    outputFolder = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
                         folderPath = folderPath.Replace("]", "");
                         folderPath = folderPath.Replace(".mbox", "");
-                        var arraySplit = folderPath.Split(Path.DirectorySeparatorChar);
-                        foreach (var array in arraySplit)
+                        var pathParts = folderPath.Split(Path.DirectorySeparatorChar);
+                        foreach (var part in pathParts)
                         {
-                            if (!string.IsNullOrEmpty(array))
-                                text = Path.Combine(text, array);
+                            if (!string.IsNullOrEmpty(part))
+                                outputFolder = Path.Combine(outputFolder, part);
                         }
                     }
 
-                    if (!Directory.Exists(text))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(text);
+                        Directory.CreateDirectory(outputFolder);
                     }
                 }
                 else if (exportFormat == "pdf")
                 {
-                    text = destinationPath;
+                    outputFolder = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
                         folderPath = folderPath.Replace("]", "");
                         folderPath = folderPath.Replace(".mbox", "");
-                        var arraySplit = folderPath.Split(Path.DirectorySeparatorChar);
-                        foreach (var array in arraySplit)
+                        var pathParts = folderPath.Split(Path.DirectorySeparatorChar);
+                        foreach (var part in pathParts)
                         {
-                            if (!string.IsNullOrEmpty(array))
-                                text = Path.Combine(text, array);
+                            if (!string.IsNullOrEmpty(part))
+                                outputFolder = Path.Combine(outputFolder, part);
                         }
                     }
 
-                    if (!Directory.Exists(text))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(text);
+                        Directory.CreateDirectory(outputFolder);
                     }
                 }
                 else if (exportFormat == "txt")
                 {
-                    text = destinationPath;
+                    outputFolder = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
                         folderPath = folderPath.Replace("]", "");
                         folderPath = folderPath.Replace(".mbox", "");
-                        var arraySplit = folderPath.Split(Path.DirectorySeparatorChar);
-                        foreach (var array in arraySplit)
+                        var pathParts = folderPath.Split(Path.DirectorySeparatorChar);
+                        foreach (var part in pathParts)
                         {
-                            if (!string.IsNullOrEmpty(array))
-                                text = Path.Combine(text, array);
+                            if (!string.IsNullOrEmpty(part))
+                                outputFolder = Path.Combine(outputFolder, part);
                         }
                     }
 
-                    if (!Directory.Exists(text))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(text);
+                        Directory.CreateDirectory(outputFolder);
                     }
                 }
                 else if (exportFormat == "mbox")
                 {
-                    text = destinationPath;
+                    outputFolder = destinationPath;
                     if (!string.IsNullOrEmpty(folderPath))
                     {
                         folderPath = folderPath.Replace(@"/", @"\");
                         folderPath = folderPath.Replace("]", "");
                         folderPath = folderPath.Replace(".mbox", "");
-                        var arraySplit = folderPath.Split(Path.DirectorySeparatorChar);
-                        foreach (var array in arraySplit)
+                        var pathParts = folderPath.Split(Path.DirectorySeparatorChar);
+                        foreach (var part in pathParts)
                         {
-                            if (!string.IsNullOrEmpty(array))
-                                text = Path.Combine(text, array);
+                            if (!string.IsNullOrEmpty(part))
+                                outputFolder = Path.Combine(outputFolder, part);
                         }
                     }
 
-                    if (!Directory.Exists(text))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(text);
+                        Directory.CreateDirectory(outputFolder);
                     }
 
                     var folderName = item.FolderName;
@@ -249,7 +245,7 @@ namespace ObriTia
                         folderName = folderName.Replace(":", "");
                         folderName = folderName.Replace("-", "");
 
-                        var fullPathWithFileName = text + "\\" + folderName + ".mbox";
+                        var fullPathWithFileName = outputFolder + "\\" + folderName + ".mbox";
 
                         mboxrdStorageWriter = new MboxrdStorageWriter(fullPathWithFileName, true);
                     }
@@ -280,7 +276,7 @@ namespace ObriTia
                 }
                 if (imapMessageInfoCollection != null)
                 {
-                    int num2 = 0;
+                    int messageIndex = 0;
                     if (this.InvokeRequired)
                     {
                         this.Invoke((MethodInvoker)delegate
@@ -295,12 +291,12 @@ namespace ObriTia
 
                     foreach (var message in imapMessageInfoCollection)
                     {
-                        Aspose.Email.MailMessage sourceMessageImapx = null;
-                        MapiMessage destMessageToMapi = null;
+                        Aspose.Email.MailMessage sourceMessage = null;
+                        MapiMessage mapiMessage = null;
                         try
                         {
-                            sourceMessageImapx = imapClient.FetchMessage(message.UniqueId);
-                            destMessageToMapi = MapiMessage.FromMailMessage(sourceMessageImapx);
+                            sourceMessage = imapClient.FetchMessage(message.UniqueId);
+                            mapiMessage = MapiMessage.FromMailMessage(sourceMessage);
                         }
                         catch (Exception ex)
                         {
@@ -310,43 +306,43 @@ namespace ObriTia
                         {
                             break;
                         }
-                        if (K7C5kMNcI6 == "demo" && num2 > 30)
+                        if (K7C5kMNcI6 == "demo" && messageIndex > 30)
                         {
                             break;
                         }
                         var messageStatus = "";
 
-                        if (destMessageToMapi != null && destMessageToMapi.MessageClass != "IPM.Appointment" && destMessageToMapi.MessageClass != "IPM.Contact")
+                        if (mapiMessage != null && mapiMessage.MessageClass != "IPM.Appointment" && mapiMessage.MessageClass != "IPM.Contact")
                         {
                             try
                             {
                                 if (exportFormat == "pst")
                                 {
-                                    pstFolder.AddMessage(destMessageToMapi);
+                                    pstFolder.AddMessage(mapiMessage);
                                 }
                                 else if (exportFormat == "eml")
                                 {
-                                    destMessageToMapi.Save((text + "\\" + num2 + ".eml"), Aspose.Email.SaveOptions.DefaultEml);
+                                    mapiMessage.Save((outputFolder + "\\" + messageIndex + ".eml"), Aspose.Email.SaveOptions.DefaultEml);
                                 }
                                 else if (exportFormat == "msg")
                                 {
-                                    destMessageToMapi.Save((text + "\\" + num2 + ".msg"), Aspose.Email.SaveOptions.DefaultMsg);
+                                    mapiMessage.Save((outputFolder + "\\" + messageIndex + ".msg"), Aspose.Email.SaveOptions.DefaultMsg);
                                 }
                                 else if (exportFormat == "emlx")
                                 {
-                                    destMessageToMapi.Save((text + "\\" + num2 + ".emlx"), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.EmlxFormat));
+                                    mapiMessage.Save((outputFolder + "\\" + messageIndex + ".emlx"), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.EmlxFormat));
                                 }
                                 else if (exportFormat == "html")
                                 {
-                                    destMessageToMapi.Save((text + "\\" + num2 + ".html"), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
+                                    mapiMessage.Save((outputFolder + "\\" + messageIndex + ".html"), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
                                 }
                                 else if (exportFormat == "mhtml")
                                 {
-                                    destMessageToMapi.Save((text + "\\" + num2 + ".mhtml"), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.MHtmlFormat));
+                                    mapiMessage.Save((outputFolder + "\\" + messageIndex + ".mhtml"), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.MHtmlFormat));
                                 }
                                 else if (exportFormat == "pdf")
                                 {
-                                    pdfCreator.CreatePDFFromHTMLFile(destMessageToMapi, text + "\\" + num2 + ".pdf");
+                                    pdfCreator.CreatePDFFromHTMLFile(mapiMessage, outputFolder + "\\" + messageIndex + ".pdf");
                                 }
                                 else if (exportFormat == "txt")
                                 {
@@ -356,15 +352,15 @@ namespace ObriTia
                                     try
                                     {
                                         if (mboxrdStorageWriter != null)
-                                            mboxrdStorageWriter.WriteMessage(sourceMessageImapx);
+                                            mboxrdStorageWriter.WriteMessage(sourceMessage);
                                     }
                                     catch (Exception ex)
                                     {
                                         Invoke(new MethodInvoker(new ErrorReporter { error = ex, form = this }.ShowError));
                                     }
                                 }
-                                messageStatus = destMessageToMapi.Subject;
-                                destMessageToMapi = null;
+                                messageStatus = mapiMessage.Subject;
+                                mapiMessage = null;
                             }
                             catch (Exception ex)
                             {
@@ -377,8 +373,8 @@ namespace ObriTia
                             {
                                 try
                                 {
-                                    labelProgress.Text = "Copying MailFrom [" + num2 + "/" + imapMessageInfoCollection.Count + "] : " + messageStatus + "                                  ";
-                                    progressBarCopy.Value = num2;
+                                    labelProgress.Text = "Copying MailFrom [" + messageIndex + "/" + imapMessageInfoCollection.Count + "] : " + messageStatus + "                                  ";
+                                    progressBarCopy.Value = messageIndex;
                                 }
                                 catch
                                 {
@@ -390,15 +386,15 @@ namespace ObriTia
                         {
                             try
                             {
-                                labelProgress.Text = "Copying MailFrom [" + num2 + "/" + imapMessageInfoCollection.Count + "] : " + messageStatus + "                                  ";
-                                progressBarCopy.Value = num2;
+                                labelProgress.Text = "Copying MailFrom [" + messageIndex + "/" + imapMessageInfoCollection.Count + "] : " + messageStatus + "                                  ";
+                                progressBarCopy.Value = messageIndex;
                             }
                             catch
                             {
 
                             }
                         }
-                        num2++;
+                        messageIndex++;
                     }
                 }
 
@@ -484,24 +480,23 @@ namespace ObriTia
                 {
                     try
                     {
-                        UserMailBoxFolder userMailBoxFolder = new UserMailBoxFolder();
-                        string text = item.Name;
-                        string[] array = text.Split(new char[2]
+                        UserMailBoxFolder mailBoxFolder = new UserMailBoxFolder();
+                        string folderName = item.Name;
+                        string[] nameParts = folderName.Split(new char[2]
                         {
                         '/',
                         '.'
                         });
-                        if (array.Count() > 1)
+                        if (nameParts.Length > 1)
                         {
-                            int num = array.Count() - 1;
-                            text = array[num];
+                            folderName = nameParts[nameParts.Length - 1];
                         }
-                        int num2 = GetFolderImageIndex(text, "folder");
-                        TreeNode treeNode = parentNode.Nodes.Add(text, text, num2, num2);
-                        userMailBoxFolder.FolderNode = treeNode;
-                        userMailBoxFolder.FolderName = text;
-                        userMailBoxFolder.folder = item;
-                        this.userMailBoxFolder.Add(userMailBoxFolder);
+                        int imageIndex = GetFolderImageIndex(folderName, "folder");
+                        TreeNode treeNode = parentNode.Nodes.Add(folderName, folderName, imageIndex, imageIndex);
+                        mailBoxFolder.FolderNode = treeNode;
+                        mailBoxFolder.FolderName = folderName;
+                        mailBoxFolder.folder = item;
+                        userMailBoxFolder.Add(mailBoxFolder);
                         if (item.HasChildren)
                         {
                             labelStatus.Text = "Creating Directory List for : " + item.Name;

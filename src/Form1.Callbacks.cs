@@ -29,10 +29,6 @@ namespace ObriTia
         /// </summary>
         private sealed class FolderSearchState
         {
-            public FolderSearchState()
-            {
-            }
-
             public string folderName;
             public Form1 form;
 
@@ -45,10 +41,6 @@ namespace ObriTia
 
         private sealed class MailCopyCounter
         {
-            public MailCopyCounter()
-            {
-            }
-
             public FolderSearchState searchState;
             public int totalCount;
             public int currentIndex;
@@ -63,10 +55,6 @@ namespace ObriTia
 
         private sealed class MailCopyProgress
         {
-            public MailCopyProgress()
-            {
-            }
-
             public MailCopyCounter counter;
             public FolderSearchState searchState;
             public string folderName;
@@ -88,10 +76,6 @@ namespace ObriTia
 
         private sealed class ImapFolderLoader
         {
-            public ImapFolderLoader()
-            {
-            }
-
             public Form1 form;
             public object state;
 
@@ -103,39 +87,39 @@ namespace ObriTia
                 form.wizard.ClickNext();
                 // 15 is the image index for the root node only; each folder node gets its own
                 // index from GetFolderImageIndex.
-                int imgid = 15;
+                int imageIndex = 15;
                 form.userMailBoxFolder = new List<UserMailBoxFolder>();
-                TreeNode rootnode = form.treeViewFolders.Nodes.Add(form.textBoxEmail.Text, form.textBoxEmail.Text, imgid, imgid);
-                ImapFolderInfoCollection imapfoldersx = form.imapClient.ListFolders();
-                foreach (ImapFolderInfo item in imapfoldersx)
+                TreeNode rootNode = form.treeViewFolders.Nodes.Add(form.textBoxEmail.Text, form.textBoxEmail.Text, imageIndex, imageIndex);
+                ImapFolderInfoCollection folderInfos = form.imapClient.ListFolders();
+                foreach (ImapFolderInfo item in folderInfos)
                 {
-                    string itemf = item.Name;
-                    imgid = form.GetFolderImageIndex(itemf, "");
-                    TreeNode itemnode = rootnode.Nodes.Add(itemf, itemf, imgid, imgid);
+                    string folderName = item.Name;
+                    imageIndex = form.GetFolderImageIndex(folderName, "");
+                    TreeNode folderNode = rootNode.Nodes.Add(folderName, folderName, imageIndex, imageIndex);
                     UserMailBoxFolder userFolder = new UserMailBoxFolder();
                     userFolder.folder = item;
                     userFolder.FolderPath = "";
                     userFolder.FolderName = item.Name;
-                    userFolder.FolderNode = itemnode;
+                    userFolder.FolderNode = folderNode;
                     // FullPath only exists once the node is in the tree, so the blank path set
                     // above is replaced here with the real path under the root node.
-                    userFolder.FolderPath = itemnode.FullPath;
+                    userFolder.FolderPath = folderNode.FullPath;
                     form.userMailBoxFolder.Add(userFolder);
                     if (item.HasChildren)
                     {
                         // Child folders are added under this node before it is checked, so
                         // checking it applies to the whole subtree.
-                        form.AddSubFolders(itemnode, item, state);
+                        form.AddSubFolders(folderNode, item, state);
                     }
-                    itemnode.Checked = true;
+                    folderNode.Checked = true;
                     // The tree is expanded and repainted on every folder so the list grows visibly
                     // while ListFolders results are walked.
                     form.treeViewFolders.ExpandAll();
                     form.treeViewFolders.Refresh();
                 }
-                form.treeViewFolders.SelectedNode = rootnode;
+                form.treeViewFolders.SelectedNode = rootNode;
                 form.treeViewFolders.ExpandAll();
-                rootnode.Checked = true;
+                rootNode.Checked = true;
                 form.buttonConnect.Enabled = false;
                 form.labelStatus.Text = "";
             }
@@ -143,10 +127,6 @@ namespace ObriTia
 
         private sealed class ErrorReporter
         {
-            public ErrorReporter()
-            {
-            }
-
             public System.Exception error;
             public Form1 form;
 
@@ -161,10 +141,6 @@ namespace ObriTia
 
         private sealed class ExceptionReporter
         {
-            public ExceptionReporter()
-            {
-            }
-
             public System.Exception exception;
             public Form1 form;
 

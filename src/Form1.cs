@@ -134,10 +134,10 @@ namespace ObriTia
         private void CpuMonitor_Tick(object state)
         {
 
-            int a = GetCpuUsage();
+            int usage = GetCpuUsage();
 
-            setControlText.Invoke(progressBarCpu, a.ToString());
-            setControlText.Invoke(labelCpu, a.ToString() + XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6490));
+            setControlText.Invoke(progressBarCpu, usage.ToString());
+            setControlText.Invoke(labelCpu, usage.ToString() + XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(6490));
             // The next reading starts only after this one, which takes a second.
             cpuMonitorTimer.Change(0, Timeout.Infinite);
         }
@@ -175,12 +175,11 @@ namespace ObriTia
                 }
                 if (targetControl.GetType() == typeof(ProgressBar))
                 {
-                    ProgressBar pb = new ProgressBar();
-                    pb = (ProgressBar)targetControl;
+                    ProgressBar pb = (ProgressBar)targetControl;
                     int pb_val = Convert.ToInt32(targetValue);
                     if (pb_val >= pb.Minimum && pb_val <= pb.Maximum)
                     {
-                        pb.Value = Convert.ToInt32(targetValue);
+                        pb.Value = pb_val;
                     }
 
                 }
@@ -208,8 +207,7 @@ namespace ObriTia
 
             ShowEvaluationDialog();
 
-            int comboboxid = 0;
-            comboboxid = comboBoxSecurity.FindString(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1946));
+            int comboboxid = comboBoxSecurity.FindString(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1946));
             comboBoxSecurity.SelectedIndex = comboboxid;
             comboboxid = comboBoxProvider.FindString(XAPV5Kaea52XGHPpgf.nMt1gCmMqnmFG2E8ho.xaIgP7dSaR(1512));
             comboBoxProvider.SelectedIndex = comboboxid;
@@ -588,13 +586,13 @@ namespace ObriTia
         }
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AboutBox ABABox = new AboutBox();
-            ABABox.StartPosition = FormStartPosition.CenterParent;
-            ABABox.pd = XOW5yrT1mB;
-            ABABox.lc = lc;
-            ABABox.FormClosed += new FormClosedEventHandler(Form_FormClosed);
+            AboutBox aboutBox = new AboutBox();
+            aboutBox.StartPosition = FormStartPosition.CenterParent;
+            aboutBox.pd = XOW5yrT1mB;
+            aboutBox.lc = lc;
+            aboutBox.FormClosed += new FormClosedEventHandler(Form_FormClosed);
 
-            ABABox.ShowDialog();
+            aboutBox.ShowDialog();
         }
         public int GetCheckedNodesCount(TreeNodeCollection nodes)
         {
